@@ -1019,6 +1019,7 @@ namespace PdfMergeSplitTool {
 				dtSplit.Columns.Add("Title");
 				DataColumn Pages2 = dtSplit.Columns.Add("Pages");
 				DataColumn Path2 = dtSplit.Columns.Add("Options");
+				dtSplit.Columns.Add("Tag");
 			}
 			dgSplit.AutoGenerateColumns = false;
 			dgSplit.DataSource = dtSplit;

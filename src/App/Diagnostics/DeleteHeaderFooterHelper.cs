@@ -65,7 +65,7 @@ namespace App.Diagnostics
                         // running header number.
                         cellText = new PdfPCell(new Phrase(PdfSplitWorker.headerText.
                             Replace(StringTable.ReadString(8051), PdfSplitWorker.headerPageNumber.ToString()).
-                            Replace(StringTable.ReadString(8064), PdfSplitWorker.headerPageNumber.ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.COURIER, 8)));
+                            Replace(StringTable.ReadString(8064), PdfSplitWorker.headerPageNumber.ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 8)));
                         cellText.Border = 0;
                         cellText.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
 
@@ -241,7 +241,7 @@ namespace App.Diagnostics
                         cellText = new PdfPCell(new Phrase(PdfSplitWorker.footerText.
                                   Replace(StringTable.ReadString(8051), PdfSplitWorker.footerPageNumber.ToString()).
                                   Replace(StringTable.ReadString(8064), PdfSplitWorker.footerPageNumber.ToString()),
-                              new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.COURIER, 8)));
+                              new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 8)));
                         cellText.Border = 0;
 
                         cellText.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;

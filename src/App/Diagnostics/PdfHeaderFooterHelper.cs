@@ -66,7 +66,7 @@ namespace App.Diagnostics
                         // running header number.
                         cellText = new PdfPCell(new Phrase(PdfMergeJob.HeaderText.
                             Replace(StringTable.ReadString(8051), PdfMergeJob.HeaderPageNumber.ToString()).
-                            Replace(StringTable.ReadString(8064), PdfMergeJob.HeaderPageNumber.ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.COURIER, 8)));
+                            Replace(StringTable.ReadString(8064), PdfMergeJob.HeaderPageNumber.ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 8)));
                         cellText.Border = 0;
                         cellText.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
 
@@ -238,7 +238,7 @@ namespace App.Diagnostics
                         cellText = new PdfPCell(new Phrase(PdfMergeJob.FooterText.
                                   Replace(StringTable.ReadString(8051), PdfMergeJob.FooterPageNumber.ToString()).
                                   Replace(StringTable.ReadString(8064), PdfMergeJob.FooterPageNumber.ToString()),
-                              new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.COURIER, 8)));
+                              new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 8)));
                         cellText.Border = 0;
 
                         cellText.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;

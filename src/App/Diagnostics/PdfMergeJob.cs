@@ -35,7 +35,7 @@ namespace App.Diagnostics
             List<string> sourceFiles = new List<string>();
             List<PageRange> pageRanges = new List<PageRange>();
             List<string> passwords = new List<string>();
-            List<Dictionary<string, object>> outlines = new List<Dictionary<string, object>>();
+            List<System.util.INullValueDictionary<string, object>> outlines = new List<System.util.INullValueDictionary<string, object>>();
             string author = "";
             string subject = "";
             string keywords = "";
@@ -327,7 +327,7 @@ namespace App.Diagnostics
                     }
                     if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
                     {
-                        IList<Dictionary<string, object>> bookmark = new List<Dictionary<string, object>>();
+                        IList<System.util.INullValueDictionary<string, object>> bookmark = new List<System.util.INullValueDictionary<string, object>>();
                         if (pdfReader != null)
                         {
                             bookmark = SimpleBookmark.GetBookmark(pdfReader);
@@ -386,7 +386,7 @@ namespace App.Diagnostics
                                 if (width > height)
                                 {
                                     PdfDictionary pageN = pdfReader.GetPageN(pageIndex);
-                                    pageN.Put(PdfName.ROTATE, new PdfNumber(90));
+                                    pageN.Put(PdfName.Rotate, new PdfNumber(90));
                                 }
                                 directContent.SetTextMatrix(pdfReader.GetPageSizeWithRotation(pageNumber).Left, pdfReader.GetPageSizeWithRotation(pageNumber).Top);
                                 // The template is placed according to the page's /Rotate value,
@@ -406,7 +406,9 @@ namespace App.Diagnostics
                                 // Image sources get a page to themselves. The scaling options are
                                 // applied in order: percentage, then absolute size, then fit. A
                                 // later option overrides an earlier one.
-                                iTextSharp.text.Image pageImage = iTextSharp.text.Image.GetInstance(ImageLoader.LoadImage(sourceFiles[totalReaderPages]), iTextSharp.text.BaseColor.BLACK);
+                                MemoryStream pageImageData = new MemoryStream();
+                                ImageLoader.LoadImage(sourceFiles[totalReaderPages]).Save(pageImageData, ImageFormat.Png);
+                                iTextSharp.text.Image pageImage = iTextSharp.text.Image.GetInstance(pageImageData.ToArray());
                                 if (pageRanges[totalReaderPages].ScaledPercentage)
                                 {
                                     pageImage.ScalePercent((float) pageRanges[totalReaderPages].ScaledPercetnageValue);
@@ -812,9 +814,9 @@ namespace App.Diagnostics
         /// <summary>
         /// The entry has the shape SimpleBookmark uses: a GoTo to the given 1-based page.
         /// </summary>
-        private static Dictionary<string, object> SetDictionary_Entry(int pageNumber, string title)
+        private static System.util.INullValueDictionary<string, object> SetDictionary_Entry(int pageNumber, string title)
         {
-            Dictionary<string, object> dictionary = new Dictionary<string, object> {
+            System.util.INullValueDictionary<string, object> dictionary = new System.util.NullValueDictionary<string, object> {
                 { 
                     "Title",
                     title

@@ -64,7 +64,7 @@ namespace App.Diagnostics
                     {
                         // Only the two spellings {pdfpage} and {PdfPage} are replaced; any other
                         // casing is left as typed. The text is drawn in 8pt Courier.
-                        HeaderRow00 = new PdfPCell(new Phrase(PdfOperations.HeaderText.Replace("{pdfpage}", PdfOperations.HeaderStampCount.ToString()).Replace("{PdfPage}", PdfOperations.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.FontFamily.COURIER, 8)));
+                        HeaderRow00 = new PdfPCell(new Phrase(PdfOperations.HeaderText.Replace("{pdfpage}", PdfOperations.HeaderStampCount.ToString()).Replace("{PdfPage}", PdfOperations.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
                         HeaderRow00.Border = 0;
 
 
@@ -221,7 +221,7 @@ namespace App.Diagnostics
 
                     if (PdfOperations.HasFooterText)
                     {
-                        FooterRow00 = new PdfPCell(new Phrase(PdfOperations.FooterText.Replace("{pdfpage}", PdfOperations.FooterStampCount.ToString()).Replace("{PdfPage}", PdfOperations.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.FontFamily.COURIER, 8)));
+                        FooterRow00 = new PdfPCell(new Phrase(PdfOperations.FooterText.Replace("{pdfpage}", PdfOperations.FooterStampCount.ToString()).Replace("{PdfPage}", PdfOperations.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
                         FooterRow00.Border = 0;
                         FooterRow00.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
 
@@ -347,7 +347,7 @@ namespace App.Diagnostics
                     if (SplitCommand.HasHeaderText)
                     {
                         // Only {pdfpage} and {PdfPage} are replaced with the header stamp count.
-                        HeaderRow00 = new PdfPCell(new Phrase(SplitCommand.HeaderText.Replace("{pdfpage}", SplitCommand.HeaderStampCount.ToString()).Replace("{PdfPage}", SplitCommand.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.FontFamily.COURIER, 8)));
+                        HeaderRow00 = new PdfPCell(new Phrase(SplitCommand.HeaderText.Replace("{pdfpage}", SplitCommand.HeaderStampCount.ToString()).Replace("{PdfPage}", SplitCommand.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
                         HeaderRow00.Border = 0;
 
 
@@ -489,7 +489,7 @@ namespace App.Diagnostics
                     {
                         // The footer text uses the footer counter, so its page number can differ
                         // from the header's.
-                        FooterRow00 = new PdfPCell(new Phrase(SplitCommand.FooterText.Replace("{pdfpage}", SplitCommand.FooterStampCount.ToString()).Replace("{PdfPage}", SplitCommand.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.FontFamily.COURIER, 8)));
+                        FooterRow00 = new PdfPCell(new Phrase(SplitCommand.FooterText.Replace("{pdfpage}", SplitCommand.FooterStampCount.ToString()).Replace("{PdfPage}", SplitCommand.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
                         FooterRow00.Border = 0;
                         FooterRow00.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
 
