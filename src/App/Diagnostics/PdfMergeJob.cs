@@ -62,9 +62,9 @@ namespace App.Diagnostics
             }
             for (int j = 0; j < frmMain.Instance.dtDocs.Rows.Count; j++)
             {
-                sourceFiles.Add(frmMain.Instance.dtDocs.Rows[j]["Source"].ToString());
-                pageRanges.Add((PageRange) frmMain.Instance.dtDocs.Rows[j]["PageRange"]);
-                passwords.Add(frmMain.Instance.dtDocs.Rows[j]["Password"].ToString());
+                sourceFiles.Add(frmMain.Instance.dtDocs.Rows[j]["Path"].ToString());
+                pageRanges.Add((PageRange) frmMain.Instance.dtDocs.Rows[j]["PageRanges"]);
+                passwords.Add(frmMain.Instance.dtDocs.Rows[j]["Tag"].ToString());
             }
             string destFile = "";
             string tempFile = Path.GetTempFileName();
@@ -563,11 +563,11 @@ namespace App.Diagnostics
                     {
                         try
                         {
-                            File.Delete(frmMain.Instance.dtDocs.Rows[i]["Source"].ToString());
+                            File.Delete(frmMain.Instance.dtDocs.Rows[i]["Path"].ToString());
                         }
                         catch (Exception exception)
                         {
-                            text = "Unable to delete " + frmMain.Instance.dtDocs.Rows[i]["Source"].ToString() + " : " + exception.Message;
+                            text = "Unable to delete " + frmMain.Instance.dtDocs.Rows[i]["Path"].ToString() + " : " + exception.Message;
                         }
                     }
                     if (text != string.Empty)

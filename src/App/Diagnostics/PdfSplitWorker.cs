@@ -45,8 +45,8 @@ namespace App.Diagnostics
 				
 				for (int i = 0; i < frmMain.Instance.dtSplit.Rows.Count; i++)
 				{
-					files.Add(frmMain.Instance.dtSplit.Rows[i]["File"].ToString());
-					passwords.Add(frmMain.Instance.dtSplit.Rows[i]["Password"].ToString());
+					files.Add(frmMain.Instance.dtSplit.Rows[i]["Path"].ToString());
+					passwords.Add(frmMain.Instance.dtSplit.Rows[i]["Tag"].ToString());
 				}
 				
 				PdfReader reader = null;
@@ -372,11 +372,11 @@ namespace App.Diagnostics
 						{
 							try
 							{
-								File.Delete(frmMain.Instance.dtSplit.Rows[i]["File"].ToString());
+								File.Delete(frmMain.Instance.dtSplit.Rows[i]["Path"].ToString());
 							}
 							catch (Exception ex)
 							{
-								err = "Could not delete file: " + frmMain.Instance.dtSplit.Rows[i]["File"].ToString() + "\r" + ex.Message;
+								err = "Could not delete file: " + frmMain.Instance.dtSplit.Rows[i]["Path"].ToString() + "\r" + ex.Message;
 							}
 						}
 						

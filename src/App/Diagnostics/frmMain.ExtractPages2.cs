@@ -38,8 +38,8 @@ namespace App.Diagnostics
             int num = 0;
             for (int i = 0; i < frmMain.Instance.dtSplit.Rows.Count; i++)
             {
-                list.Add(frmMain.Instance.dtSplit.Rows[i]["File Path"].ToString());
-                list2.Add(frmMain.Instance.dtSplit.Rows[i]["File Password"].ToString());
+                list.Add(frmMain.Instance.dtSplit.Rows[i]["Path"].ToString());
+                list2.Add(frmMain.Instance.dtSplit.Rows[i]["Tag"].ToString());
             }
             iTextSharp.text.pdf.PdfReader reader = null;
             iTextSharp.text.Document document = null;
@@ -161,8 +161,8 @@ namespace App.Diagnostics
                     }
                     string userPassword = "";
                     string ownerPassword = "";
-                    userPassword = frmOptionsDelete.Instance.Properties.txtOwnerPassword.Text;
-                    ownerPassword = frmOptionsDelete.Instance.Properties.txtUserPassword.Text;
+                    userPassword = frmOptionsExtract.Instance.Properties.txtOwnerPassword.Text;
+                    ownerPassword = frmOptionsExtract.Instance.Properties.txtUserPassword.Text;
                     // The stamp flags are recomputed for each file. A header image counts only
                     // when its path is non-empty and the file exists.
                     HasHeaderText = false;
@@ -309,11 +309,11 @@ namespace App.Diagnostics
                     {
                         try
                         {
-                            System.IO.File.Delete(frmMain.Instance.dtSplit.Rows[k]["File Path"].ToString());
+                            System.IO.File.Delete(frmMain.Instance.dtSplit.Rows[k]["Path"].ToString());
                         }
                         catch (Exception exception)
                         {
-                            message = "Deletion of - " + frmMain.Instance.dtSplit.Rows[k]["File Path"].ToString() + " - Failed! | " + exception.Message;
+                            message = "Deletion of - " + frmMain.Instance.dtSplit.Rows[k]["Path"].ToString() + " - Failed! | " + exception.Message;
                         }
                     }
                     if (message != string.Empty)

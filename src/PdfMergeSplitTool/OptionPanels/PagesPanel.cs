@@ -177,7 +177,7 @@ namespace PdfMergeSplitTool
 			this.lblPageRanges.Location = new System.Drawing.Point(12, 130);
 			this.lblPageRanges.Name = "lblPageRanges";
 			this.lblPageRanges.Size = new System.Drawing.Size(190, 16);
-			this.lblPageRanges.Text = "Page ranges (e.g. 1-3,5,8-10):";
+			this.lblPageRanges.Text = "Page ranges:";
 			this.txtPageRanges.Location = new System.Drawing.Point(205, 127);
 			this.txtPageRanges.Name = "txtPageRanges";
 			this.txtPageRanges.Size = new System.Drawing.Size(235, 20);

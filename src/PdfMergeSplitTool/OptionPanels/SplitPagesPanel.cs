@@ -88,7 +88,7 @@ namespace PdfMergeSplitTool
 			this.lblPageRanges.Location = new System.Drawing.Point(12, 46);
 			this.lblPageRanges.Name = "lblPageRanges";
 			this.lblPageRanges.Size = new System.Drawing.Size(190, 16);
-			this.lblPageRanges.Text = "Page ranges (e.g. 1-3,5,8-10):";
+			this.lblPageRanges.Text = "Page ranges (e.g. 1-3;5;8-10):";
 			this.txtPageRanges.Location = new System.Drawing.Point(205, 43);
 			this.txtPageRanges.Name = "txtPageRanges";
 			this.txtPageRanges.Size = new System.Drawing.Size(235, 20);
