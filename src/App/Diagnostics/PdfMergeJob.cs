@@ -787,9 +787,10 @@ namespace App.Diagnostics
             if (range.PageRanges.Trim() != string.Empty)
             {
                 string[] bounds;
-                // Ranges are separated by ";" and each one is "a-b", inclusive. A single number
-                // with no "-" or a non-numeric part throws.
-                string[] ranges = range.PageRanges.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                // Ranges are separated by ";" or by "," as the grid's page range cell takes them,
+                // and each one is "a-b", inclusive. A single number with no "-" or a non-numeric
+                // part throws.
+                string[] ranges = range.PageRanges.Split(";,".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 int index = 0;
                 while (index < ranges.Length)
                 {
