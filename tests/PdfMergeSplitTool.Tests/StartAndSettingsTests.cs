@@ -24,6 +24,7 @@ namespace PdfMergeSplitTool.Tests
 		{
 			Settings.Default.Reset();
 			Settings.Default.LastVersionCheck = DateTime.Now;
+			AppHost.Arguments = new string[0];
 		}
 
 		frmMain Start()
