@@ -27,12 +27,11 @@ namespace PdfMergeSplitTool.Properties
 		/// Where UpdateHelper reads the newest version, relative to the program's folder unless
 		/// it is a full address.
 		/// </summary>
-		[UserScopedSetting]
+		[ApplicationScopedSetting]
 		[DefaultSettingValue("stubs/version.txt")]
 		public string UpdateVersionUrl
 		{
 			get { return (string)this["UpdateVersionUrl"]; }
-			set { this["UpdateVersionUrl"] = value; }
 		}
 
 		[UserScopedSetting]

@@ -83,13 +83,14 @@ namespace PdfMergeSplitTool.Tests
 			main = Start();
 			Assert.Equal(new System.Drawing.Rectangle(0, 0, 300, 300), main.Bounds);
 			main.Close();
+			File.Delete(bounds);
 		}
 
 		string VersionFile(string version)
 		{
 			string path = Path.Combine(folder, "version.txt");
 			File.WriteAllText(path, version + "\n");
-			Settings.Default.UpdateVersionUrl = path;
+			Settings.Default["UpdateVersionUrl"] = path;
 			return path;
 		}
 
@@ -109,7 +110,7 @@ namespace PdfMergeSplitTool.Tests
 		[Fact]
 		public void AMissingVersionFileIsReportedNotThrown()
 		{
-			Settings.Default.UpdateVersionUrl = Path.Combine(folder, "none.txt");
+			Settings.Default["UpdateVersionUrl"] = Path.Combine(folder, "none.txt");
 			bool newer = true;
 			Assert.Single(Ui.AnswerDialogs(() => newer = UpdateHelper.CheckVersion(false)));
 			Assert.False(newer);
