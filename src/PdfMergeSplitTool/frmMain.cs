@@ -1023,7 +1023,7 @@ namespace PdfMergeSplitTool {
 			}
 			dgSplit.AutoGenerateColumns = false;
 			dgSplit.DataSource = dtSplit;
-			if (CommandLineProcessor.ContainsFileOrSwitch()) {
+			if (CommandLineProcessor.ContainsFileOrSwitch() && AppHost.InitialFilesToAdd != null) {
 				AddThroughHandler(AppHost.InitialFilesToAdd);
 				AppHost.InitialFilesToAdd = null;
 			}

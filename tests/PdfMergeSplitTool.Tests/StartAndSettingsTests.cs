@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using App.Diagnostics;
+using Microsoft.Win32;
 using PdfMergeSplitTool.Properties;
 using Xunit;
 
@@ -47,6 +48,38 @@ namespace PdfMergeSplitTool.Tests
 			Assert.Equal(pdf, main.dtSplit.Rows.Cast<System.Data.DataRow>().Single()["Path"]);
 			Assert.Equal("2", main.txtTotalPages.Text);
 			Assert.Null(AppHost.InitialFilesToAdd);
+			main.Close();
+		}
+
+		[Fact]
+		public void ALanguageChangeAfterStartingWithOnePdfKeepsItListedOnce()
+		{
+			string pdf = TestPdf.Write(Path.Combine(folder, "one.pdf"), new[] { "a" });
+			AppHost.Arguments = new[] { pdf };
+			AppHost.InitialFilesToAdd = AppHost.Arguments;
+			frmMain main = Start();
+			object language;
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LanguageManager.RegistryPath))
+				language = key.GetValue("Language");
+			try
+			{
+				ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items["mnuLanguage"];
+				menu.DropDownItems.Cast<ToolStripItem>().Single(i => "en".Equals(i.Tag)).PerformClick();
+			}
+			finally
+			{
+				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LanguageManager.RegistryPath))
+				{
+					if (language == null)
+						key.DeleteValue("Language", false);
+					else
+						key.SetValue("Language", language);
+				}
+			}
+
+			Assert.False(main.IsDisposed);
+			Assert.Equal(pdf, main.dtDocs.Rows.Cast<System.Data.DataRow>().Single()["Path"]);
+			Assert.Equal(pdf, main.dtSplit.Rows.Cast<System.Data.DataRow>().Single()["Path"]);
 			main.Close();
 		}
 
