@@ -29,7 +29,7 @@ namespace PdfMergeSplitTool
 		{
 			InitializeComponent();
 			Instance = this;
-			OutputFile.txtOutputPattern.Text = "[FILENAME]_deleted.pdf";
+			OutputFile.txtOutputPattern.Text = "[FILENAME]_deleted";
 		}
 
 		private void btnOk_Click(object sender, EventArgs e)

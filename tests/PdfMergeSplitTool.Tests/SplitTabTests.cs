@@ -83,6 +83,19 @@ namespace PdfMergeSplitTool.Tests
 		}
 
 		[Fact]
+		public void DeleteAndExtractWriteNothingForAFileWithNoPageLeft()
+		{
+			main.AddFileSplit(Pdf("all.pdf", Pages(3)));
+			frmOptionsDelete delete = new frmOptionsDelete();
+			delete.DeleteExtractPages.chkPagesFromTo.Checked = true;
+			new frmOptionsExtract();
+
+			Assert.True(PdfSplitWorker.ProcessFiles());
+			Assert.True(PdfOperations.ExtractDocuments());
+			Assert.Equal(new[] { "all.pdf" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+		}
+
+		[Fact]
 		public void DeleteRemovesThePagesEachRuleNames()
 		{
 			frmOptionsDelete delete = new frmOptionsDelete();
@@ -115,7 +128,7 @@ namespace PdfMergeSplitTool.Tests
 			pages.txtPageRanges.Text = "";
 			pages.chkText.Checked = true;
 			pages.txtText.Text = "Drop";
-			Assert.Equal(10, kept().Length);
+			Assert.Equal(new[] { 1, 2, 4, 5, 6, 7, 8, 9, 10 }, kept());
 		}
 
 		[Fact]
@@ -146,7 +159,7 @@ namespace PdfMergeSplitTool.Tests
 			pages.nudEveryTo.Value = 8;
 			Assert.Equal(new[] { 2, 5, 8 }, selected());
 			pages.chkEvery.Checked = false;
-			pages.txtPageRanges.Text = "1-2 9-9";
+			pages.txtPageRanges.Text = "1-2 9";
 			Assert.Equal(new[] { 1, 2, 9 }, selected());
 			pages.txtPageRanges.Text = "";
 			pages.chkText.Checked = true;

@@ -67,6 +67,10 @@ namespace App.Diagnostics
 					{
 						outputfile = "";
 						tmp = "";
+						author = "";
+						keywords = "";
+						title = "";
+						subject = "";
 						int n = 1;
 						
 						
@@ -240,13 +244,21 @@ namespace App.Diagnostics
 						catch
 						{
 							AppHost.ShowError( "Could not open header image");
+							// The page-less temp document gets an empty page so that it closes,
+							// then its file is removed.
+							writer.PageEmpty = false;
+							document.Close();
+							reader.Close();
+							File.Delete(tmp);
 							return false;
 						}
 						
 						string tmp1 = Path.GetTempFileName();
 						
 						headerimage.Save(tmp1);
+						headerimage.Dispose();
 						headerImage = iTextSharp.text.Image.GetInstance(tmp1);
+						File.Delete(tmp1);
 					}
 					
 					
@@ -277,13 +289,19 @@ namespace App.Diagnostics
 							catch
 							{
 								AppHost.ShowError( "Could not open footer image");
+								writer.PageEmpty = false;
+								document.Close();
+								reader.Close();
+								File.Delete(tmp);
 								return false;
 								
 							}
 							
 							string tmp1 = Path.GetTempFileName();
 							footerimage.Save(tmp1);
+							footerimage.Dispose();
 							footerImage = iTextSharp.text.Image.GetInstance(tmp1);
+							File.Delete(tmp1);
 						}
 						
 						
@@ -313,7 +331,7 @@ namespace App.Diagnostics
 								// Explorer call.
 								if (outputfile == string.Empty) {
 									
-									outputfile = ResolveOutputFilename(files[i], x);
+									outputfile = ResolveOutputFilename(files[i], x) + ".pdf";
 									
 									if (firstoutputfile == string.Empty)
 									{
@@ -335,12 +353,22 @@ namespace App.Diagnostics
 								
 								int rotation = reader.GetPageRotation(x);
 								
-								// Pages rotated by 90 or 270 degrees get a matrix that turns them
-								// a quarter turn and shifts them up by the rotated height, so the
+								// Pages rotated by 90 degrees get a matrix that turns them a
+								// quarter turn and shifts them up by the rotated height, so the
 								// imported content lands inside the swapped width and height.
-								if (rotation==90 || rotation == 270)
+								// 270 degrees turns the other way and shifts right by the rotated
+								// width; 180 degrees turns them over and shifts by both.
+								if (rotation==90)
 								{
 									cb.AddTemplate (page,  0,   -1f,   1f,   0,   0,  reader.GetPageSizeWithRotation(x).Height);
+								}
+								else if (rotation == 270)
+								{
+									cb.AddTemplate (page,  0,   1f,   -1f,   0,   reader.GetPageSizeWithRotation(x).Width,  0);
+								}
+								else if (rotation == 180)
+								{
+									cb.AddTemplate (page,  -1f,   0,   0,   -1f,   reader.GetPageSizeWithRotation(x).Width,  reader.GetPageSizeWithRotation(x).Height);
 								}
 								else
 								{
@@ -355,7 +383,19 @@ namespace App.Diagnostics
 							}
 						}
 						
+						if (outputfile == string.Empty)
+						{
+							// Every page of this file is removed, so it gives no output. The
+							// temp document gets an empty page so that it closes, then its file
+							// is removed.
+							writer.PageEmpty = false;
+							document.Close();
+							reader.Close();
+							File.Delete(tmp);
+							continue;
+						}
 						document.Close();
+						reader.Close();
 						
 						
 						WriteOutput(tmp, outputfile,strUserPass,strOwnerPass);
@@ -389,9 +429,9 @@ namespace App.Diagnostics
 
 					if (frmOptionsDelete.Instance.Misc.chkOpenDestinationFolder.Checked == true)
 					{
-						// ".pdf" is added here, so the pattern given to ResolveOutputFilename is
-						// expected to produce a name without an extension.
-						System.Diagnostics.Process.Start("EXPLORER.EXE", @"/select," + firstoutputfile + ".pdf");
+						// ".pdf" is added to each output name, so the pattern given to
+						// ResolveOutputFilename is expected to produce a name without an extension.
+						System.Diagnostics.Process.Start("EXPLORER.EXE", "/select,\"" + firstoutputfile + "\"");
 					}
 					
 			
@@ -650,7 +690,7 @@ namespace App.Diagnostics
 					
 					if (PdfTextExtractor.GetTextFromPage(pr, pagenum).Contains(frmOptionsDelete.Instance.DeleteExtractPages.txtText.Text) == true)
 					{
-						return true;
+						return false;
 					}
 					
 				}

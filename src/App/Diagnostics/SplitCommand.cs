@@ -138,7 +138,9 @@ namespace App.Diagnostics
                         catch
                         {
                             AppHost.ShowWarning("Invalid header or footer image");
+                            writer.PageEmpty = false;
                             document.Close();
+                            reader.Close();
                             File.Delete(path);
                             return false;
                         }
@@ -161,9 +163,17 @@ namespace App.Diagnostics
                             document.NewPage();
                             PdfImportedPage page = writer.GetImportedPage(reader, pageNumber);
                             int rotation = reader.GetPageRotation(pageNumber);
-                            if ((rotation == 90) || (rotation == 270))
+                            if (rotation == 90)
                             {
                                 directContent.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, reader.GetPageSizeWithRotation(pageNumber).Height);
+                            }
+                            else if (rotation == 270)
+                            {
+                                directContent.AddTemplate(page, 0f, 1f, -1f, 0f, reader.GetPageSizeWithRotation(pageNumber).Width, 0f);
+                            }
+                            else if (rotation == 180)
+                            {
+                                directContent.AddTemplate(page, -1f, 0f, 0f, -1f, reader.GetPageSizeWithRotation(pageNumber).Width, reader.GetPageSizeWithRotation(pageNumber).Height);
                             }
                             else
                             {
@@ -200,6 +210,7 @@ namespace App.Diagnostics
                         document.Close();
                         SaveOutput(path, outputFile, options.Properties.txtOwnerPassword.Text, options.Properties.txtUserPassword.Text);
                     }
+                    reader.Close();
                 }
                 if (options.Misc.chkDeleteOriginals.Checked)
                 {
@@ -222,7 +233,7 @@ namespace App.Diagnostics
                 }
                 if (options.Misc.chkOpenDestinationFolder.Checked)
                 {
-                    Process.Start("Explorer.exe", "/e, /select," + firstOutputFile);
+                    Process.Start("Explorer.exe", "/e, /select,\"" + firstOutputFile + "\"");
                 }
             }
             catch (Exception)
@@ -421,8 +432,13 @@ namespace App.Diagnostics
         private static iTextSharp.text.Image LoadStampImage(string imagePath)
         {
             string fileName = System.IO.Path.GetTempFileName();
-            ImageLoader.LoadImage(imagePath).Save(fileName);
-            return iTextSharp.text.Image.GetInstance(fileName);
+            using (System.Drawing.Bitmap image = ImageLoader.LoadImage(imagePath))
+            {
+                image.Save(fileName);
+            }
+            iTextSharp.text.Image stamp = iTextSharp.text.Image.GetInstance(fileName);
+            File.Delete(fileName);
+            return stamp;
         }
 
         /// <summary>

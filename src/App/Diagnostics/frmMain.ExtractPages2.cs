@@ -57,6 +57,10 @@ namespace App.Diagnostics
                 {
                     outputFile = "";
                     path = "";
+                    author = "";
+                    keywords = "";
+                    subject = "";
+                    title = "";
                     int pageCount = 1;
                     try
                     {
@@ -136,8 +140,8 @@ namespace App.Diagnostics
                     }
                     else
                     {
-                        // A key missing from Info keeps the value from the previous file, because
-                        // these variables are declared outside the file loop.
+                        // A key missing from Info leaves that value empty; the variables are
+                        // cleared for each file.
                         if (reader.Info.ContainsKey("Author"))
                         {
                             author = reader.Info["Author"];
@@ -203,13 +207,21 @@ namespace App.Diagnostics
                         catch
                         {
                             AppHost.ShowWarning("Invalid header image - ");
+                            // The page-less temp document gets an empty page so that it closes,
+                            // then its file is removed.
+                            writer.PageEmpty = false;
+                            document.Close();
+                            reader.Close();
+                            System.IO.File.Delete(path);
                             return false;
                         }
                         // The loaded image is saved to a temp file so iTextSharp can read it back
                         // as its own Image type.
                         string fileName = System.IO.Path.GetTempFileName();
                         image.Save(fileName);
+                        image.Dispose();
                         HeaderImage = iTextSharp.text.Image.GetInstance(fileName);
+                        System.IO.File.Delete(fileName);
                     }
                     if (HasHeaderText)
                     {
@@ -237,11 +249,17 @@ namespace App.Diagnostics
                         catch
                         {
                             AppHost.ShowWarning("Invalid header image - ");
+                            writer.PageEmpty = false;
+                            document.Close();
+                            reader.Close();
+                            System.IO.File.Delete(path);
                             return false;
                         }
                         string str7 = System.IO.Path.GetTempFileName();
                         image2.Save(str7);
+                        image2.Dispose();
                         FooterImage = iTextSharp.text.Image.GetInstance(str7);
+                        System.IO.File.Delete(str7);
                     }
                     // The counters are reset and the page event is attached before any page is
                     // added, so every selected page of this file passes through the event.
@@ -281,13 +299,23 @@ namespace App.Diagnostics
                             bool flag11 = document.NewPage();
                             page = writer.GetImportedPage(reader, pageNumber);
                             int pageRotation = reader.GetPageRotation(pageNumber);
-                            // For pages rotated 90 or 270 degrees the matrix (0,-1,1,0,0,h) turns
-                            // the imported page by a quarter turn and shifts it up by the rotated
+                            // For pages rotated 90 degrees the matrix (0,-1,1,0,0,h) turns the
+                            // imported page by a quarter turn and shifts it up by the rotated
                             // height h, so it fills the rotated page. For example, with h = 612
-                            // the point (0,0) lands at (0,612).
-                            if ((pageRotation == 90) || (pageRotation == 270))
+                            // the point (0,0) lands at (0,612). For 270 degrees (0,1,-1,0,w,0)
+                            // turns it the other way and shifts it right by the rotated width w;
+                            // for 180 degrees (-1,0,0,-1,w,h) turns it over.
+                            if (pageRotation == 90)
                             {
                                 directContent.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, reader.GetPageSizeWithRotation(pageNumber).Height);
+                            }
+                            else if (pageRotation == 270)
+                            {
+                                directContent.AddTemplate(page, 0f, 1f, -1f, 0f, reader.GetPageSizeWithRotation(pageNumber).Width, 0f);
+                            }
+                            else if (pageRotation == 180)
+                            {
+                                directContent.AddTemplate(page, -1f, 0f, 0f, -1f, reader.GetPageSizeWithRotation(pageNumber).Width, reader.GetPageSizeWithRotation(pageNumber).Height);
                             }
                             else
                             {
@@ -297,7 +325,18 @@ namespace App.Diagnostics
                             PagesWritten++;
                         }
                     }
+                    if (outputFile == string.Empty)
+                    {
+                        // No page of this file is selected, so it gives no output. The temp
+                        // document gets an empty page so that it closes, then its file is removed.
+                        writer.PageEmpty = false;
+                        document.Close();
+                        reader.Close();
+                        System.IO.File.Delete(path);
+                        continue;
+                    }
                     document.Close();
+                    reader.Close();
                     SaveOutput(path, outputFile, userPassword, ownerPassword);
                 }
                 // Originals are deleted only after every file has been written. If deletions fail,
@@ -323,7 +362,7 @@ namespace App.Diagnostics
                 }
                 if (frmOptionsExtract.Instance.Misc.chkOpenDestinationFolder.Checked)
                 {
-                    Process.Start("Explorer.exe", "/e, /select," + firstOutputFile + @"\");
+                    Process.Start("Explorer.exe", "/e, /select,\"" + firstOutputFile + "\"");
                 }
             }
             catch (Exception exception2)
@@ -461,12 +500,12 @@ namespace App.Diagnostics
                 int num2;
                 int num3;
                 // The ranges are separated by spaces, and each one has the form "from-to" with
-                // both ends inclusive, as in "1-3 8-10".
+                // both ends inclusive, as in "1-3 8-10", or is a single page.
                 foreach (string str in frmOptionsExtract.Instance.ExtractPages.txtPageRanges.Text.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     textArray = str.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
                     num2 = int.Parse(textArray[0]);
-                    num3 = int.Parse(textArray[1]);
+                    num3 = textArray.Length > 1 ? int.Parse(textArray[1]) : num2;
                     if (((pageNumber >= num2) && (pageNumber <= num3)))
                     {
                         return true;
