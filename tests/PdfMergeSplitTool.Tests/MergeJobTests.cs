@@ -34,6 +34,7 @@ namespace PdfMergeSplitTool.Tests
 			Assert.Equal(new[] { 2, 4 }, Included(new PageRange { AllPages = false, PagesEven = true, PagesEvenFrom = 1, PagesEvenTo = 5 }));
 			Assert.Equal(new[] { 2, 5, 8 }, Included(new PageRange { AllPages = false, PagesEvery = true, PagesEveryValue = 3, PagesEveryFrom = 2, PagesEveryTo = 9 }));
 			Assert.Equal(new[] { 1, 2, 5, 6, 9 }, Included(new PageRange { AllPages = false, Pages = true, PagesFrom = 9, PagesTo = 9, PageRanges = "1-2;5-6" }));
+			Assert.Equal(new[] { 4, 7, 8 }, Included(new PageRange { AllPages = false, PageRanges = "4;7-8" }));
 		}
 
 		[Fact]
@@ -85,6 +86,26 @@ namespace PdfMergeSplitTool.Tests
 			Assert.Equal(3, PdfMergeJob.TotalPages);
 			Assert.Equal("2 pages by Ann", PdfMergeJob.HeaderText);
 			Assert.Equal(0, PdfMergeJob.MergedPageCount);
+			main.Close();
+		}
+
+		[Fact]
+		public void AnImageFirstMergesPastTheCopiedPropertiesAndBookmarks()
+		{
+			frmMain main = new frmMain();
+			main.Show();
+			main.dtDocs.Rows.Clear();
+			string image = Path.Combine(folder, "first.png");
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(40, 30))
+				bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+			main.AddFile(image, true);
+			main.AddFile(TestPdf.Write(Path.Combine(folder, "b.pdf"), new[] { "one" }), false);
+			options.Properties.chkProperties.Checked = true;
+			options.Bookmarks.chkAddExisting.Checked = true;
+			PdfMergeJob.TotalPages = 0;
+
+			Assert.IsType<IOException>(Record.Exception(() => PdfMergeJob.MergePdfs()));
+			Assert.Equal(2, PdfMergeJob.TotalPages);
 			main.Close();
 		}
 

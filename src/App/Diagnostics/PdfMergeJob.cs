@@ -122,6 +122,7 @@ namespace App.Diagnostics
                                     if (result == DialogResult.Cancel)
                                     {
                                         AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[totalReaderPages]);
+                                        File.Delete(tempFile);
                                         return false;
                                     }
                                     continue;
@@ -147,7 +148,7 @@ namespace App.Diagnostics
                 {
                     document = new Document(new iTextSharp.text.Rectangle(600f, 800f));
                 }
-                if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
+                if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked && (pdfReader != null))
                 {
                     pdfReader.ConsolidateNamedDestinations();
                 }
@@ -160,10 +161,10 @@ namespace App.Diagnostics
                     document.AddSubject(frmOptions.Instance.Properties.txtSubject.Text);
                     document.AddTitle(frmOptions.Instance.Properties.txtTitle.Text);
                 }
-                else
+                else if (pdfReader != null)
                 {
                     // Properties are copied only from the first source. Keys missing from its Info
-                    // leave that field empty.
+                    // leave that field empty, and an image as the first source gives none.
                     if (pdfReader.Info.ContainsKey("Author"))
                     {
                         author = pdfReader.Info["Author"];
@@ -233,13 +234,20 @@ namespace App.Diagnostics
                     catch
                     {
                         AppHost.ShowError(StringTable.ReadString(8234));
+                        // The page-less document gets an empty page so that it closes, then the
+                        // temp file is removed.
+                        writer.PageEmpty = false;
+                        document.Close();
+                        File.Delete(tempFile);
                         return false;
                     }
                     string headerImagePath = Path.GetTempFileName();
                     // The loaded image is re-saved to a temp file so iTextSharp can load it from a
                     // path.
                     image.Save(headerImagePath);
+                    image.Dispose();
                     HeaderImage = iTextSharp.text.Image.GetInstance(headerImagePath);
+                    File.Delete(headerImagePath);
                 }
                 if (HasHeader)
                 {
@@ -268,11 +276,16 @@ namespace App.Diagnostics
                     catch
                     {
                         AppHost.ShowError(StringTable.ReadString(8483));
+                        writer.PageEmpty = false;
+                        document.Close();
+                        File.Delete(tempFile);
                         return false;
                     }
                     string footerImagePath = Path.GetTempFileName();
                     image2.Save(footerImagePath);
+                    image2.Dispose();
                     FooterImage = iTextSharp.text.Image.GetInstance(footerImagePath);
+                    File.Delete(footerImagePath);
                 }
                 // The page event reads the static fields set above. All of them must be assigned
                 // before pages are added.
@@ -285,6 +298,7 @@ namespace App.Diagnostics
                 while (totalReaderPages < sourceFiles.Count)
                 {
                     int pageIndex = 0;
+                    int fileOffset = pageOffset;
                     // Without "continue numbering", the header and footer counters restart for
                     // each source file.
                     if (!frmOptions.Instance.Header.chkContinueNumbering.Checked)
@@ -315,7 +329,7 @@ namespace App.Diagnostics
                     if (frmOptions.Instance.Bookmarks.chkTitles.Checked)
                     {
                         string docTitle;
-                        if (pdfReader.Info.ContainsKey("Title"))
+                        if ((pdfReader != null) && pdfReader.Info.ContainsKey("Title"))
                         {
                             docTitle = pdfReader.Info["Title"];
                         }
@@ -385,16 +399,24 @@ namespace App.Diagnostics
                                 // page dictionary.
                                 if (width > height)
                                 {
-                                    PdfDictionary pageN = pdfReader.GetPageN(pageIndex);
+                                    PdfDictionary pageN = pdfReader.GetPageN(pageNumber);
                                     pageN.Put(PdfName.Rotate, new PdfNumber(90));
                                 }
                                 directContent.SetTextMatrix(pdfReader.GetPageSizeWithRotation(pageNumber).Left, pdfReader.GetPageSizeWithRotation(pageNumber).Top);
                                 // The template is placed according to the page's /Rotate value,
-                                // read before any /ROTATE change below. A 0 or 180 page goes
-                                // through unrotated.
-                                if ((rotation == 90) || (rotation == 0x10e))
+                                // read before the /Rotate change above. A 0 page goes through
+                                // unrotated; 270 turns the other way from 90, and 180 turns over.
+                                if (rotation == 90)
                                 {
                                     directContent.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, pdfReader.GetPageSizeWithRotation(pageNumber).Height);
+                                }
+                                else if (rotation == 0x10e)
+                                {
+                                    directContent.AddTemplate(page, 0f, 1f, -1f, 0f, pdfReader.GetPageSizeWithRotation(pageNumber).Width, 0f);
+                                }
+                                else if (rotation == 180)
+                                {
+                                    directContent.AddTemplate(page, -1f, 0f, 0f, -1f, pdfReader.GetPageSizeWithRotation(pageNumber).Width, pdfReader.GetPageSizeWithRotation(pageNumber).Height);
                                 }
                                 else
                                 {
@@ -454,18 +476,18 @@ namespace App.Diagnostics
                         // passing ShouldIncludePage advance pageOffset.
                         if (pageIndex >= pageCount)
                         {
-                            if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
+                            if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked && (pdfReader != null))
                             {
                                 try
                                 {
-                                    // Named destinations are shifted by pageOffset, which by now
-                                    // already counts this file's included pages. If the first read
+                                    // Named destinations are shifted by the pages written from
+                                    // earlier files, as the bookmarks are. If the first read
                                     // throws, it is retried with the boolean flag flipped.
-                                    writer.AddNamedDestinations(SimpleNamedDestination.GetNamedDestination(pdfReader, false), pageOffset);
+                                    writer.AddNamedDestinations(SimpleNamedDestination.GetNamedDestination(pdfReader, false), fileOffset);
                                 }
                                 catch
                                 {
-                                    writer.AddNamedDestinations(SimpleNamedDestination.GetNamedDestination(pdfReader, true), pageOffset);
+                                    writer.AddNamedDestinations(SimpleNamedDestination.GetNamedDestination(pdfReader, true), fileOffset);
                                 }
                             }
                             // Switching to the next source happens here, after the current file's
@@ -474,6 +496,13 @@ namespace App.Diagnostics
                             totalReaderPages++;
                             if (totalReaderPages < sourceFiles.Count)
                             {
+                                // The finished source's reader is closed, and an image source
+                                // gets no reader.
+                                if (pdfReader != null)
+                                {
+                                    pdfReader.Close();
+                                }
+                                pdfReader = null;
                                 if (!pageRanges[totalReaderPages].IsImage)
                                 {
                                     try
@@ -511,6 +540,9 @@ namespace App.Diagnostics
                                                     if (result2 == DialogResult.Cancel)
                                                     {
                                                         AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[totalReaderPages]);
+                                                        writer.PageEmpty = false;
+                                                        document.Close();
+                                                        File.Delete(tempFile);
                                                         return false;
                                                     }
                                                     continue;
@@ -532,7 +564,7 @@ namespace App.Diagnostics
                                 {
                                     pageCount = 1;
                                 }
-                                if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
+                                if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked && (pdfReader != null))
                                 {
                                     pdfReader.ConsolidateNamedDestinations();
                                 }
@@ -545,6 +577,10 @@ namespace App.Diagnostics
                 // Outlines must be set before Close, which writes the file.
                 writer.Outlines = outlines;
                 document.Close();
+                if (pdfReader != null)
+                {
+                    pdfReader.Close();
+                }
                 if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
                 {
                     // This post-processing of the temp file has to run after Close and before the
@@ -577,9 +613,8 @@ namespace App.Diagnostics
                 }
                 if (frmOptions.Instance.Misc.chkOpenDestinationFolder.Checked)
                 {
-                    // The trailing backslash and the /select switch are passed to Explorer as one
-                    // argument.
-                    Process.Start("explorer.exe", @"/select," + destFile + @"\");
+                    // The /select switch and the quoted file are passed to Explorer as one argument.
+                    Process.Start("explorer.exe", "/select,\"" + destFile + "\"");
                 }
             }
             catch (Exception exception2)
@@ -788,15 +823,14 @@ namespace App.Diagnostics
             {
                 string[] bounds;
                 // Ranges are separated by ";" or by "," as the grid's page range cell takes them,
-                // and each one is "a-b", inclusive. A single number with no "-" or a non-numeric
-                // part throws.
+                // and each one is "a-b", inclusive, or a single page. A non-numeric part throws.
                 string[] ranges = range.PageRanges.Split(";,".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 int index = 0;
                 while (index < ranges.Length)
                 {
                     bounds = ranges[index].Split("-".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     int rangeFrom = int.Parse(bounds[0]);
-                    int rangeTo = int.Parse(bounds[1]);
+                    int rangeTo = bounds.Length > 1 ? int.Parse(bounds[1]) : rangeFrom;
                     if ((pageNumber >= rangeFrom) && (pageNumber <= rangeTo))
                     {
                         return true;
