@@ -52,6 +52,7 @@ namespace PdfMergeSplitTool
 				LinearGradientBrush br = new LinearGradientBrush(pTopLeft, pBottomRight, cStart, cEnd);
 				br.GammaCorrection = true;
 				g.FillRectangle(br, 0,0,iWidth,iHeight);
+				br.Dispose();
 			}
 			catch
 			{

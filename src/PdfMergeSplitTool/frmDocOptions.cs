@@ -174,6 +174,8 @@ namespace PdfMergeSplitTool
                 rdoOdd.Checked = mRange.PagesOdd;
                 rdoRange.Checked = mRange.Pages;
                 rdoAll.Checked = mRange.AllPages;
+                chkText.Checked = mRange.PagesContainingText;
+                txtText.Text = mRange.PageText;
 
                 txtPageRanges.Text = mRange.PageRanges;
 
@@ -278,7 +280,7 @@ namespace PdfMergeSplitTool
             mRange.Pages = rdoRange.Checked;
             mRange.AllPages = rdoAll.Checked;
             mRange.PagesContainingText = chkText.Checked;
-            mRange.PageText = "";
+            mRange.PageText = txtText.Text;
             mRange.IncludedNumberOfPages = 0;
 
             // A blank box keeps the earlier PageRanges value rather than clearing it.
@@ -305,12 +307,12 @@ namespace PdfMergeSplitTool
                 {
                     bool badpassword = false;
 
-                    try
+                    // Loop until a reader opens or the user cancels. A stored default password
+                    // is tried first. If it fails, the catch sets badpassword, so the next pass
+                    // of this loop asks the user.
+                    do
                     {
-                        // Loop until a reader opens or the user cancels. A stored default password
-                        // is tried first. If it fails, the outer catch exits the method, so
-                        // badpassword being true never reaches another pass of this loop.
-                        do
+                        try
                         {
                             // Without a stored default password the user is asked for one.
                             // Otherwise the stored one is used directly.
@@ -326,10 +328,8 @@ namespace PdfMergeSplitTool
                                     {
                                         frmMain.Instance.DefaultPassword = pwd.txtPassword.Text;
                                     }
-                                    // Password takes DefaultPassword, not the typed text, so the
-                                    // password entered here is kept only when chkPassword is
-                                    // checked.
-                                    Password = frmMain.Instance.DefaultPassword;
+                                    // Password keeps the typed text that opened the file.
+                                    Password = pwd.txtPassword.Text;
 
                                     break; //out of do-while
                                 }
@@ -346,15 +346,14 @@ namespace PdfMergeSplitTool
                                 break; //out of do-while
                             }
                         }
-                        while (true);
+                        catch
+                        {
+                            AppHost.ShowError(StringTable.ReadString(8115) + mPath);
+                            badpassword = true;
+                            reader = null;
+                        }
                     }
-                    catch
-                    {
-                        AppHost.ShowError(StringTable.ReadString(8115) + mPath);
-                        badpassword = true;
-                        reader = null;
-                        return; //cancel execution here
-                    }
+                    while (true);
                 }
 
             }
@@ -368,6 +367,10 @@ namespace PdfMergeSplitTool
                 {
                     mRange.IncludedNumberOfPages++;
                 }
+            }
+            if (reader != null)
+            {
+                reader.Close();
             }
 
             // Refreshes the totals on the main form with the new IncludedNumberOfPages before the

@@ -209,6 +209,9 @@ namespace PdfMergeSplitTool {
 
 			cmbHoriz.SelectedIndex = p1.HorizAlignValue;
 			cmbVerti.SelectedIndex = p1.VertiAlignValue;
+			// Set before the alignment box, so that a stored absolute position clears it and
+			// the one-of rule does not check the alignment again.
+			rdbAbsolutePos.Checked = p1.AbsolutePosition;
 			chkHorizAlign.Checked = p1.HorizAlign;
 			chkVertiAlign.Checked = p1.VertiAlign;
 		}
@@ -292,6 +295,10 @@ namespace PdfMergeSplitTool {
 				if (components != null)
 				{
 					components.Dispose();
+				}
+				if (picImage.Image != null)
+				{
+					picImage.Image.Dispose();
 				}
 			}
 			base.Dispose(disposing);

@@ -79,7 +79,7 @@ namespace PdfMergeSplitTool {
 								// Any file not ending in .pdf must load as an image; otherwise it
 								// is reported and skipped instead of being added.
 								if (!args[i].ToLower().EndsWith(".pdf")) {
-									Bitmap bitmap = ImageLoader.LoadBitmap(args[i]);
+									ImageLoader.LoadBitmap(args[i]).Dispose();
 									r = true;
 								}
 							} catch {
@@ -98,7 +98,7 @@ namespace PdfMergeSplitTool {
 								// the split list still calls AddFileSplit, which treats a non-PDF
 								// as a single page.
 								if (!args[i].ToLower().EndsWith(".pdf")) {
-									Bitmap bitmap = ImageLoader.LoadBitmap(args[i]);
+									ImageLoader.LoadBitmap(args[i]).Dispose();
 								}
 							} catch {
 								AppHost.ShowErrorMessage("Cannot load document");
@@ -132,12 +132,12 @@ namespace PdfMergeSplitTool {
 				string dir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\PDF Splitter and Merger Free";
 				string path = dir + @"\Bounds.txt";
 				if (File.Exists(path)) {
-					StreamReader stream = new StreamReader(path);
-					this.Width = int.Parse(stream.ReadLine());
-					this.Height = int.Parse(stream.ReadLine());
-					this.Left = int.Parse(stream.ReadLine());
-					this.Top = int.Parse(stream.ReadLine());
-					stream.Close();
+					using (StreamReader stream = new StreamReader(path)) {
+						this.Width = int.Parse(stream.ReadLine());
+						this.Height = int.Parse(stream.ReadLine());
+						this.Left = int.Parse(stream.ReadLine());
+						this.Top = int.Parse(stream.ReadLine());
+					}
 					if (this.Width < 300) {
 						this.Width = 300;
 					}
@@ -197,7 +197,7 @@ namespace PdfMergeSplitTool {
 						bool r = false;
 						try {
 							if (!openFile.FileNames[i].ToLower().EndsWith(".pdf")) {
-								Bitmap bitmap = ImageLoader.LoadBitmap(openFile.FileNames[i]);
+								ImageLoader.LoadBitmap(openFile.FileNames[i]).Dispose();
 								r = true;
 							}
 						} catch {
@@ -579,7 +579,7 @@ namespace PdfMergeSplitTool {
 						AddFile(files[i], false);
 					} else {
 						try {
-							Bitmap bitmap = ImageLoader.LoadBitmap(files[i]);
+							ImageLoader.LoadBitmap(files[i]).Dispose();
 							AddFile(files[i], true);
 						} catch {
 						}
@@ -708,7 +708,7 @@ namespace PdfMergeSplitTool {
 					AppHost.SendMessage(dgDocs.Handle, WM_VSCROLL, 0, 0);
 				}
 			} catch { }
-			if (info.Type != DataGridViewHitTestType.None) {
+			if (info.Type == DataGridViewHitTestType.Cell) {
 				dgDocs.CurrentCell = dgDocs.Rows[info.RowIndex].Cells[info.ColumnIndex];
 				isDragging = true;
 
@@ -743,7 +743,7 @@ namespace PdfMergeSplitTool {
 					bool r = false;
 					try {
 						if (!files[i].ToLower().EndsWith(".pdf")) {
-							Bitmap bitmap = ImageLoader.LoadBitmap(files[i]);
+							ImageLoader.LoadBitmap(files[i]).Dispose();
 							r = true;
 						}
 					} catch {
@@ -924,6 +924,7 @@ namespace PdfMergeSplitTool {
 
 		private void btnSplitFileRemoveAll_Click(object sender, EventArgs e) {
 			dtSplit.Rows.Clear();
+			SetupTotalPagesSplit();
 			dgSplit.Invalidate();
 		}
 
@@ -965,7 +966,7 @@ namespace PdfMergeSplitTool {
 				// dropped before they are added.
 				string[] filenames = s.Split(new string[] { "%*@**@*%*" }, StringSplitOptions.RemoveEmptyEntries);
 				AddThroughHandler(filenames);
-			} else if (m.Msg == MessageHelper.WM_ACTIVATEAPP) {
+			} else if (m.Msg == MessageHelper.WM_ACTIVATEAPP && m.WParam != IntPtr.Zero) {
 				this.WindowState = FormWindowState.Normal;
 				this.Show();
 			}
@@ -1088,13 +1089,20 @@ namespace PdfMergeSplitTool {
 			}
 			// Changing language rebuilds every control from the designer so the text is loaded
 			// again from resources. Timer states are saved first and restored after, because
-			// InitializeComponent creates new timers that start disabled.
+			// InitializeComponent creates new timers that start disabled. The old controls and
+			// components, the old timers among them, are disposed.
+			Control[] oldControls = new Control[this.Controls.Count];
+			this.Controls.CopyTo(oldControls, 0);
 			this.Controls.Clear();
+			foreach (Control control in oldControls) {
+				control.Dispose();
+			}
 
 			bool b1 = timer1.Enabled;
 			bool b2 = timer2.Enabled;
 			bool b3 = timer3.Enabled;
 
+			components.Dispose();
 			InitializeComponent();
 
 			timer1.Enabled = b1;
@@ -1124,8 +1132,8 @@ namespace PdfMergeSplitTool {
 
 		/// <summary>
 		/// Runs before the edited text is committed, so setting e.Cancel keeps the user in the cell
-		/// until the range parses. An empty entry passes validation but leaves the stored PageRange
-		/// untouched.
+		/// until the range parses. An empty entry passes validation and clears the stored ranges;
+		/// with no other page choice left, all pages are taken again.
 		/// </summary>
 		void dgDocs_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
 			if (e.ColumnIndex == this.dgDocsPageRangeText.Index) {
@@ -1140,6 +1148,10 @@ namespace PdfMergeSplitTool {
 						range.AllPages = false;
 						range.PageRanges = e.FormattedValue.ToString();
 						range.Initialized = true;
+					} else if (((PageRange)dtDocs.Rows[e.RowIndex]["PageRanges"]).PageRanges != string.Empty) {
+						PageRange range = (PageRange)dtDocs.Rows[e.RowIndex]["PageRanges"];
+						range.PageRanges = "";
+						range.AllPages = !(range.Pages || range.PagesOdd || range.PagesEven || range.PagesEvery || range.PagesContainingText);
 					}
 				}
 			}
@@ -1182,7 +1194,7 @@ namespace PdfMergeSplitTool {
 		}
 
 		void OpenLink(string url) {
-			System.Diagnostics.Process.Start("http://www.product-site.example/go.html?url=" + url);
+			System.Diagnostics.Process.Start("http://www.product-site.example/go.html?url=" + HttpUtility.UrlEncode(url));
 		}
 
 		private void llblGetLatest_LinkClicked(object sender, EventArgs e) {

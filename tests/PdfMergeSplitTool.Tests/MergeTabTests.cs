@@ -123,6 +123,19 @@ namespace PdfMergeSplitTool.Tests
 			Assert.Equal("2-3,5-9", range.PageRanges);
 		}
 
+		[Fact]
+		public void DraggingFilesOverTheColumnHeadersIsAllowed()
+		{
+			main.AddFile(Pdf("a.pdf", 1), false);
+			Rectangle header = main.dgDocs.GetColumnDisplayRectangle(1, true);
+			Cursor.Position = main.dgDocs.PointToScreen(new Point(header.Left + 5, 5));
+			DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "x.pdf" }), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.All, DragDropEffects.None);
+
+			main.GetType().GetMethod("dgDocs_DragOver", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { main.dgDocs, drag });
+
+			Assert.Equal(DragDropEffects.Move, drag.Effect);
+		}
+
 		void Edit(DataGridViewCell cell, string text)
 		{
 			main.dgDocs.CurrentCell = cell;

@@ -119,6 +119,19 @@ namespace PdfMergeSplitTool.Tests
 			File.Delete(bounds);
 		}
 
+		[Fact]
+		public void AHiddenWindowStaysHiddenWhenTheAppIsDeactivated()
+		{
+			frmMain main = Start();
+			main.Hide();
+			object[] deactivate = { Message.Create(main.Handle, MessageHelper.WM_ACTIVATEAPP, IntPtr.Zero, IntPtr.Zero) };
+
+			typeof(Form).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, deactivate);
+
+			Assert.False(main.Visible);
+			main.Close();
+		}
+
 		string VersionFile(string version)
 		{
 			string path = Path.Combine(folder, "version.txt");
