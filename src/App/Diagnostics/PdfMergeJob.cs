@@ -416,7 +416,7 @@ namespace App.Diagnostics
                                 }
                                 else if (rotation == 180)
                                 {
-                                    directContent.AddTemplate(page, -1f, 0f, 0f, -1f, pdfReader.GetPageSizeWithRotation(pageNumber).Width, pdfReader.GetPageSizeWithRotation(pageNumber).Height);
+                                    directContent.AddTemplate(page, -1f, 0f, 0f, -1f, width, height);
                                 }
                                 else
                                 {
