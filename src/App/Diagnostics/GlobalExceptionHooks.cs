@@ -19,12 +19,12 @@ namespace App.Diagnostics
 		{
 			// ExceptionObject is typed object, so this cast assumes an Exception was thrown.
 			Exception ex = (Exception)e.ExceptionObject;
-			AppHost.cac36f76c3d29b01bc3139ada398ddaa2(ListItemFactory.c9843a0ab8eaecc2a92c927f5087887e2(StringTable.ReadString(18522)), ex.ToString());
+			AppHost.ShowUnhandledException(ListItemFactory.c9843a0ab8eaecc2a92c927f5087887e2(StringTable.ReadString(18522)), ex.ToString());
 		}
 
 		private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
 		{
-			AppHost.cac36f76c3d29b01bc3139ada398ddaa2(ListItemFactory.c9843a0ab8eaecc2a92c927f5087887e2(StringTable.ReadString(18522)), e.Exception.ToString());
+			AppHost.ShowUnhandledException(ListItemFactory.c9843a0ab8eaecc2a92c927f5087887e2(StringTable.ReadString(18522)), e.Exception.ToString());
 		}
 	}
 }

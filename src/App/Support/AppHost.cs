@@ -105,7 +105,7 @@ namespace App.Diagnostics
 		/// <summary>
 		/// The error box of GlobalExceptionHooks.
 		/// </summary>
-		public static void cac36f76c3d29b01bc3139ada398ddaa2(string caption, string text)
+		public static void ShowUnhandledException(string caption, string text)
 		{
 			MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
