@@ -72,22 +72,22 @@ namespace App.Diagnostics
             Document document = null;
             try
             {
-                int totalReaderPages = 0;
+                int fileIndex = 0;
                 int pageCount = 1;
                 // The first source is opened before the document exists. Its first page size sets
                 // the initial page size and its Info feeds the copied properties. An image as the
                 // first source leaves pdfReader null and uses a 600 x 800 box.
-                if (!pageRanges[totalReaderPages].IsImage)
+                if (!pageRanges[fileIndex].IsImage)
                 {
                     try
                     {
-                        if (passwords[totalReaderPages] != string.Empty)
+                        if (passwords[fileIndex] != string.Empty)
                         {
-                            pdfReader = new PdfReader(sourceFiles[totalReaderPages], Encoding.Default.GetBytes(passwords[totalReaderPages]));
+                            pdfReader = new PdfReader(sourceFiles[fileIndex], Encoding.Default.GetBytes(passwords[fileIndex]));
                         }
                         else
                         {
-                            pdfReader = new PdfReader(sourceFiles[totalReaderPages]);
+                            pdfReader = new PdfReader(sourceFiles[fileIndex]);
                         }
                     }
                     catch (BadPasswordException)
@@ -103,11 +103,11 @@ namespace App.Diagnostics
                             {
                                 if ((frmMain.Instance.DefaultPassword == "") || askPassword)
                                 {
-                                    frmPassword password = new frmPassword(sourceFiles[totalReaderPages]);
+                                    frmPassword password = new frmPassword(sourceFiles[fileIndex]);
                                     DialogResult result = password.ShowDialog();
                                     if (result == DialogResult.OK)
                                     {
-                                        pdfReader = new PdfReader(sourceFiles[totalReaderPages], Encoding.Default.GetBytes(password.txtPassword.Text));
+                                        pdfReader = new PdfReader(sourceFiles[fileIndex], Encoding.Default.GetBytes(password.txtPassword.Text));
                                         if (password.chkPassword.Checked)
                                         {
                                             // A ticked checkbox keeps the typed password as the
@@ -116,24 +116,24 @@ namespace App.Diagnostics
                                         }
                                         // The working password is stored back so later reopenings
                                         // of this file use it.
-                                        passwords[totalReaderPages] = password.txtPassword.Text;
+                                        passwords[fileIndex] = password.txtPassword.Text;
                                         break;
                                     }
                                     if (result == DialogResult.Cancel)
                                     {
-                                        AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[totalReaderPages]);
+                                        AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[fileIndex]);
                                         File.Delete(tempFile);
                                         return false;
                                     }
                                     continue;
                                 }
-                                pdfReader = new PdfReader(sourceFiles[totalReaderPages], Encoding.Default.GetBytes(frmMain.Instance.DefaultPassword));
-                                passwords[totalReaderPages] = frmMain.Instance.DefaultPassword;
+                                pdfReader = new PdfReader(sourceFiles[fileIndex], Encoding.Default.GetBytes(frmMain.Instance.DefaultPassword));
+                                passwords[fileIndex] = frmMain.Instance.DefaultPassword;
                                 break;
                             }
                             catch
                             {
-                                AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[totalReaderPages]);
+                                AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[fileIndex]);
                                 askPassword = true;
                             }
                         }
@@ -186,9 +186,9 @@ namespace App.Diagnostics
                     document.AddTitle(title);
                     document.AddKeywords(keywords);
                 }
-                // totalReaderPages is always 0 here, so the output passwords are read once from
+                // fileIndex is always 0 here, so the output passwords are read once from
                 // the options form.
-                if (totalReaderPages == 0)
+                if (fileIndex == 0)
                 {
                     ownerPassword = frmOptions.Instance.Properties.txtOwnerPassword.Text;
                     userPassword = frmOptions.Instance.Properties.txtUserPassword.Text;
@@ -268,10 +268,10 @@ namespace App.Diagnostics
                 }
                 if (HasFooterImage)
                 {
-                    System.Drawing.Image image2 = null;
+                    System.Drawing.Image image = null;
                     try
                     {
-                        image2 = ImageLoader.LoadImage(frmOptions.Instance.Footer.txtFooterImage.Text);
+                        image = ImageLoader.LoadImage(frmOptions.Instance.Footer.txtFooterImage.Text);
                     }
                     catch
                     {
@@ -282,8 +282,8 @@ namespace App.Diagnostics
                         return false;
                     }
                     string footerImagePath = Path.GetTempFileName();
-                    image2.Save(footerImagePath);
-                    image2.Dispose();
+                    image.Save(footerImagePath);
+                    image.Dispose();
                     FooterImage = iTextSharp.text.Image.GetInstance(footerImagePath);
                     File.Delete(footerImagePath);
                 }
@@ -295,7 +295,7 @@ namespace App.Diagnostics
                 MergedPageCount = 0;
                 PdfContentByte directContent = writer.DirectContent;
                 PdfImportedPage page = null;
-                while (totalReaderPages < sourceFiles.Count)
+                while (fileIndex < sourceFiles.Count)
                 {
                     int pageIndex = 0;
                     int fileOffset = pageOffset;
@@ -311,20 +311,20 @@ namespace App.Diagnostics
                     }
                     // The external title list is matched to the files by position. Files beyond
                     // the end of that list get no external title.
-                    if (frmOptions.Instance.Bookmarks.chkListFile.Checked && (totalReaderPages < externalTitles.Count))
+                    if (frmOptions.Instance.Bookmarks.chkListFile.Checked && (fileIndex < externalTitles.Count))
                     {
                         // All bookmark entries for a file point at pageOffset + 1. That is the
                         // merged page number its first included page will get. Example: after 12
                         // written pages the entry targets page 13.
-                        outlines.Add(SetDictionary_Entry((int) (pageOffset + 1), externalTitles[totalReaderPages]));
+                        outlines.Add(SetDictionary_Entry(pageOffset + 1, externalTitles[fileIndex]));
                     }
                     if (frmOptions.Instance.Bookmarks.chkFilenames.Checked)
                     {
-                        outlines.Add(SetDictionary_Entry((int) (pageOffset + 1), Path.GetFileName(sourceFiles[totalReaderPages])));
+                        outlines.Add(SetDictionary_Entry(pageOffset + 1, Path.GetFileName(sourceFiles[fileIndex])));
                     }
                     if (frmOptions.Instance.Bookmarks.chkFilePaths.Checked)
                     {
-                        outlines.Add(SetDictionary_Entry((int) (pageOffset + 1), sourceFiles[totalReaderPages]));
+                        outlines.Add(SetDictionary_Entry(pageOffset + 1, sourceFiles[fileIndex]));
                     }
                     if (frmOptions.Instance.Bookmarks.chkTitles.Checked)
                     {
@@ -337,7 +337,7 @@ namespace App.Diagnostics
                         {
                             docTitle = "";
                         }
-                        outlines.Add(SetDictionary_Entry((int) (pageOffset + 1), docTitle));
+                        outlines.Add(SetDictionary_Entry(pageOffset + 1, docTitle));
                     }
                     if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
                     {
@@ -364,11 +364,11 @@ namespace App.Diagnostics
                         // The output name is taken from the first page that actually gets
                         // included. Its source file and page index feed the name pattern. If no
                         // page anywhere is included, destFile stays empty.
-                        if (ShouldIncludePage(pageIndex, pageRanges[totalReaderPages], pdfReader) && (destFile == string.Empty))
+                        if (ShouldIncludePage(pageIndex, pageRanges[fileIndex], pdfReader) && (destFile == string.Empty))
                         {
-                            destFile = GetOutputFile(sourceFiles[totalReaderPages], pageIndex);
+                            destFile = GetOutputFile(sourceFiles[fileIndex], pageIndex);
                         }
-                        if (ShouldIncludePage(pageIndex, pageRanges[totalReaderPages], pdfReader))
+                        if (ShouldIncludePage(pageIndex, pageRanges[fileIndex], pdfReader))
                         {
                             if (pdfReader != null)
                             {
@@ -384,7 +384,7 @@ namespace App.Diagnostics
                             if (pdfReader != null)
                             {
                                 int pageNumber = pageIndex;
-                                if (pageRanges[totalReaderPages].ImportReversed)
+                                if (pageRanges[fileIndex].ImportReversed)
                                 {
                                     // With reversed import, the running index counts from the last
                                     // page. Example: with 10 pages, index 1 maps to page 10 and
@@ -429,17 +429,17 @@ namespace App.Diagnostics
                                 // applied in order: percentage, then absolute size, then fit. A
                                 // later option overrides an earlier one.
                                 MemoryStream pageImageData = new MemoryStream();
-                                ImageLoader.LoadImage(sourceFiles[totalReaderPages]).Save(pageImageData, ImageFormat.Png);
+                                ImageLoader.LoadImage(sourceFiles[fileIndex]).Save(pageImageData, ImageFormat.Png);
                                 iTextSharp.text.Image pageImage = iTextSharp.text.Image.GetInstance(pageImageData.ToArray());
-                                if (pageRanges[totalReaderPages].ScaledPercentage)
+                                if (pageRanges[fileIndex].ScaledPercentage)
                                 {
-                                    pageImage.ScalePercent((float) pageRanges[totalReaderPages].ScaledPercetnageValue);
+                                    pageImage.ScalePercent(pageRanges[fileIndex].ScaledPercetnageValue);
                                 }
-                                if (pageRanges[totalReaderPages].ScaledSize)
+                                if (pageRanges[fileIndex].ScaledSize)
                                 {
-                                    pageImage.ScaleAbsolute(pageRanges[totalReaderPages].ScaledWidth, (float) pageRanges[totalReaderPages].ScaledHeight);
+                                    pageImage.ScaleAbsolute(pageRanges[fileIndex].ScaledWidth, pageRanges[fileIndex].ScaledHeight);
                                 }
-                                if (pageRanges[totalReaderPages].ScaleToFit)
+                                if (pageRanges[fileIndex].ScaleToFit)
                                 {
                                     if (pdfReader != null)
                                     {
@@ -453,9 +453,9 @@ namespace App.Diagnostics
                                         pageImage.ScaleToFit(600f, 650f);
                                     }
                                 }
-                                if (pageRanges[totalReaderPages].AbsolutePosition)
+                                if (pageRanges[fileIndex].AbsolutePosition)
                                 {
-                                    pageImage.SetAbsolutePosition(pageRanges[totalReaderPages].AbsX, (float) pageRanges[totalReaderPages].AbsY);
+                                    pageImage.SetAbsolutePosition(pageRanges[fileIndex].AbsX, pageRanges[fileIndex].AbsY);
                                 }
                                 else if (page != null)
                                 {
@@ -493,8 +493,8 @@ namespace App.Diagnostics
                             // Switching to the next source happens here, after the current file's
                             // last page. The new reader and its page count must be ready before
                             // the outer loop adds that file's bookmarks.
-                            totalReaderPages++;
-                            if (totalReaderPages < sourceFiles.Count)
+                            fileIndex++;
+                            if (fileIndex < sourceFiles.Count)
                             {
                                 // The finished source's reader is closed, and an image source
                                 // gets no reader.
@@ -503,43 +503,43 @@ namespace App.Diagnostics
                                     pdfReader.Close();
                                 }
                                 pdfReader = null;
-                                if (!pageRanges[totalReaderPages].IsImage)
+                                if (!pageRanges[fileIndex].IsImage)
                                 {
                                     try
                                     {
-                                        if (passwords[totalReaderPages] != string.Empty)
+                                        if (passwords[fileIndex] != string.Empty)
                                         {
-                                            pdfReader = new PdfReader(sourceFiles[totalReaderPages], Encoding.Default.GetBytes(passwords[totalReaderPages]));
+                                            pdfReader = new PdfReader(sourceFiles[fileIndex], Encoding.Default.GetBytes(passwords[fileIndex]));
                                         }
                                         else
                                         {
-                                            pdfReader = new PdfReader(sourceFiles[totalReaderPages]);
+                                            pdfReader = new PdfReader(sourceFiles[fileIndex]);
                                         }
                                     }
                                     catch (BadPasswordException)
                                     {
-                                        bool askPassword2 = false;
+                                        bool askPassword = false;
                                         while (true)
                                         {
                                             try
                                             {
-                                                if ((frmMain.Instance.DefaultPassword == "") || askPassword2)
+                                                if ((frmMain.Instance.DefaultPassword == "") || askPassword)
                                                 {
-                                                    frmPassword password2 = new frmPassword(sourceFiles[totalReaderPages]);
-                                                    DialogResult result2 = password2.ShowDialog();
-                                                    if (result2 == DialogResult.OK)
+                                                    frmPassword password = new frmPassword(sourceFiles[fileIndex]);
+                                                    DialogResult result = password.ShowDialog();
+                                                    if (result == DialogResult.OK)
                                                     {
-                                                        pdfReader = new PdfReader(sourceFiles[totalReaderPages], Encoding.Default.GetBytes(password2.txtPassword.Text));
-                                                        if (password2.chkPassword.Checked)
+                                                        pdfReader = new PdfReader(sourceFiles[fileIndex], Encoding.Default.GetBytes(password.txtPassword.Text));
+                                                        if (password.chkPassword.Checked)
                                                         {
-                                                            frmMain.Instance.DefaultPassword = password2.txtPassword.Text;
+                                                            frmMain.Instance.DefaultPassword = password.txtPassword.Text;
                                                         }
-                                                        passwords[totalReaderPages] = password2.txtPassword.Text;
+                                                        passwords[fileIndex] = password.txtPassword.Text;
                                                         break;
                                                     }
-                                                    if (result2 == DialogResult.Cancel)
+                                                    if (result == DialogResult.Cancel)
                                                     {
-                                                        AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[totalReaderPages]);
+                                                        AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[fileIndex]);
                                                         writer.PageEmpty = false;
                                                         document.Close();
                                                         File.Delete(tempFile);
@@ -547,14 +547,14 @@ namespace App.Diagnostics
                                                     }
                                                     continue;
                                                 }
-                                                pdfReader = new PdfReader(sourceFiles[totalReaderPages], Encoding.Default.GetBytes(frmMain.Instance.DefaultPassword));
-                                                passwords[totalReaderPages] = frmMain.Instance.DefaultPassword;
+                                                pdfReader = new PdfReader(sourceFiles[fileIndex], Encoding.Default.GetBytes(frmMain.Instance.DefaultPassword));
+                                                passwords[fileIndex] = frmMain.Instance.DefaultPassword;
                                                 break;
                                             }
                                             catch
                                             {
-                                                AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[totalReaderPages]);
-                                                askPassword2 = true;
+                                                AppHost.ShowError(StringTable.ReadString(8115) + sourceFiles[fileIndex]);
+                                                askPassword = true;
                                             }
                                         }
                                     }
@@ -617,7 +617,7 @@ namespace App.Diagnostics
                     Process.Start("explorer.exe", "/select,\"" + destFile + "\"");
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 // On failure the document is closed and the partial temp file is removed. Then the
                 // exception goes on to the caller.
@@ -635,7 +635,7 @@ namespace App.Diagnostics
                     {
                     }
                 }
-                throw exception2;
+                throw exception;
             }
             return true;
         }
@@ -658,11 +658,11 @@ namespace App.Diagnostics
                     return;
                 }
             }
-            using (Stream stream = new FileStream(sourceFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (Stream input = new FileStream(sourceFile, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
-                using (Stream stream2 = new FileStream(destFile, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (Stream output = new FileStream(destFile, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
-                    PdfReader reader = new PdfReader(stream);
+                    PdfReader reader = new PdfReader(input);
                     // Empty passwords become null, so only the given one is applied.
                     if (ownerPassword == string.Empty)
                     {
@@ -678,38 +678,38 @@ namespace App.Diagnostics
                     int permissions = 0;
                     if (frmOptions.Instance.Properties.chkAnnotations.Checked)
                     {
-                        permissions |= 0x20;
+                        permissions |= PdfWriter.ALLOW_MODIFY_ANNOTATIONS;
                     }
                     if (frmOptions.Instance.Properties.chkAssembly.Checked)
                     {
-                        permissions |= 0x400;
+                        permissions |= PdfWriter.ALLOW_ASSEMBLY;
                     }
                     if (frmOptions.Instance.Properties.chkCopy.Checked)
                     {
-                        permissions |= 0x10;
+                        permissions |= PdfWriter.ALLOW_COPY;
                     }
                     if (frmOptions.Instance.Properties.chkFormFill.Checked)
                     {
-                        permissions |= 0x100;
+                        permissions |= PdfWriter.ALLOW_FILL_IN;
                     }
                     if (frmOptions.Instance.Properties.chkHighPrinting.Checked)
                     {
-                        permissions |= 0x804;
+                        permissions |= PdfWriter.ALLOW_PRINTING;
                     }
                     if (frmOptions.Instance.Properties.chkLowPrinting.Checked)
                     {
-                        permissions |= 4;
+                        permissions |= PdfWriter.ALLOW_DEGRADED_PRINTING;
                     }
                     if (frmOptions.Instance.Properties.chkModifyContents.Checked)
                     {
-                        permissions |= 8;
+                        permissions |= PdfWriter.ALLOW_MODIFY_CONTENTS;
                     }
                     if (frmOptions.Instance.Properties.chkScreenReaders.Checked)
                     {
-                        permissions |= 0x200;
+                        permissions |= PdfWriter.ALLOW_SCREENREADERS;
                     }
                     // The true argument asks for 128-bit encryption.
-                    PdfEncryptor.Encrypt(reader, stream2, true, userPassword, ownerPassword, permissions);
+                    PdfEncryptor.Encrypt(reader, output, true, userPassword, ownerPassword, permissions);
                 }
             }
             File.Delete(sourceFile);
@@ -811,10 +811,9 @@ namespace App.Diagnostics
             }
             if (range.PagesEvery && (pageNumber >= range.PagesEveryFrom) && (pageNumber <= range.PagesEveryTo))
             {
-                int pagesEveryFrom = range.PagesEveryFrom;
                 // Every Nth page counts from PagesEveryFrom. Example: from 2 every 3 selects 2, 5,
                 // 8. A value of 0 throws.
-                if (((pageNumber - pagesEveryFrom) % range.PagesEveryValue) == 0)
+                if (((pageNumber - range.PagesEveryFrom) % range.PagesEveryValue) == 0)
                 {
                     return true;
                 }
