@@ -48,11 +48,8 @@ namespace App.Diagnostics
 
                     iTextSharp.text.Rectangle pageSize = document.PageSize;
                     float w = pageSize.Width;
-                    float h = pageSize.Height;
                     float l = document.LeftMargin;
                     float top = document.TopMargin;
-                    float bottom = document.BottomMargin;
-                    float right = document.RightMargin;
                     // The left margin is used on both sides, so the table is centred only when
                     // left and right margins are equal.
                     table.TotalWidth = w - 2 * l;
@@ -173,7 +170,7 @@ namespace App.Diagnostics
 
                     // The y value is the top edge of the table. Example: for an A4 height of 842
                     // and a top margin of 36, the top edge is 806 plus the table height.
-                    float add = table.WriteSelectedRows(0, -1, document.LeftMargin, pageSize.Height - top + table.TotalHeight, writer.DirectContent);
+                    table.WriteSelectedRows(0, -1, document.LeftMargin, pageSize.Height - top + table.TotalHeight, writer.DirectContent);
 
 
                 }
@@ -191,7 +188,7 @@ namespace App.Diagnostics
                     PdfPCell cellText = null;
 
                     PdfPCell cellImage = null;
-                    float h = document.BottomMargin;
+                    float bottom = document.BottomMargin;
                     iTextSharp.text.Rectangle pageSize = document.PageSize;
                     PdfPTable table = null;
 
@@ -230,7 +227,7 @@ namespace App.Diagnostics
                         }
                         // Cell height equals the bottom margin, so the footer fills the bottom
                         // band.
-                        cellImage.FixedHeight = h;
+                        cellImage.FixedHeight = bottom;
                         cellImage.Border = 0;
                     }
 
@@ -260,7 +257,7 @@ namespace App.Diagnostics
                         {
                             cellText.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
                         }
-                        cellText.FixedHeight = h;
+                        cellText.FixedHeight = bottom;
                     }
 
                     // Same cell order rules as the header: a centred image is aligned toward the
@@ -318,7 +315,7 @@ namespace App.Diagnostics
 
                     // The table's top edge is placed at the bottom margin, so it hangs down into
                     // the margin band.
-                    float add = table.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
+                    table.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
 
                 }
             }

@@ -41,7 +41,6 @@ namespace App.Diagnostics
 				List<string> files = new List<string>();
 				List<string> passwords = new List<string>();
 				
-				int Success = 0;
 				
 				for (int i = 0; i < frmMain.Instance.dtSplit.Rows.Count; i++)
 				{
@@ -150,10 +149,10 @@ namespace App.Diagnostics
 						
 						if (frmOptionsDelete.Instance.Properties.chkProperties.Checked == false)
 						{
-							bool success = document.AddAuthor(frmOptionsDelete.Instance.Properties.txtAuthor.Text);
+							document.AddAuthor(frmOptionsDelete.Instance.Properties.txtAuthor.Text);
 							document.AddKeywords(frmOptionsDelete.Instance.Properties.txtKeywords.Text);
-							success = document.AddSubject(frmOptionsDelete.Instance.Properties.txtSubject.Text);
-							success = document.AddTitle(frmOptionsDelete.Instance.Properties.txtTitle.Text);
+							document.AddSubject(frmOptionsDelete.Instance.Properties.txtSubject.Text);
+							document.AddTitle(frmOptionsDelete.Instance.Properties.txtTitle.Text);
 						}
 						else
 						{
@@ -184,11 +183,11 @@ namespace App.Diagnostics
 						
 						
 						
-						string strUserPass = "";
-						string strOwnerPass = "";
+						string ownerPassword = "";
+						string userPassword = "";
 						
-						strUserPass = frmOptionsDelete.Instance.Properties.txtOwnerPassword.Text;
-						strOwnerPass = frmOptionsDelete.Instance.Properties.txtUserPassword.Text;
+						ownerPassword = frmOptionsDelete.Instance.Properties.txtOwnerPassword.Text;
+						userPassword = frmOptionsDelete.Instance.Properties.txtUserPassword.Text;
 						
 						
 						
@@ -253,12 +252,12 @@ namespace App.Diagnostics
 							return false;
 						}
 						
-						string tmp1 = Path.GetTempFileName();
+						string tempImageFile = Path.GetTempFileName();
 						
-						headerimage.Save(tmp1);
+						headerimage.Save(tempImageFile);
 						headerimage.Dispose();
-						headerImage = iTextSharp.text.Image.GetInstance(tmp1);
-						File.Delete(tmp1);
+						headerImage = iTextSharp.text.Image.GetInstance(tempImageFile);
+						File.Delete(tempImageFile);
 					}
 					
 					
@@ -269,13 +268,13 @@ namespace App.Diagnostics
 							// also fall in the header range, not the number of the current page.
 							// For example, if 10 pages are kept and the header range is 1 to 5,
 							// every header reads 5.
-							int PageCountHeader = PageCount(n, reader);
+							int PageCountHeader = CountHeaderPages(n, reader);
 							
 							headerText = frmOptionsDelete.Instance.Header.txtHeader.Text.Replace("[PAGE]", PageCountHeader.ToString()).Replace("[PAGENUM]", PageCountHeader.ToString()).Replace("[DATE]", DateTime.Now.ToShortDateString()).Replace("[CURRENTDATE]", DateTime.Now.ToShortDateString()).Replace("[CURRENTTITLE]", frmOptionsDelete.Instance.Properties.txtTitle.Text).Replace("[TITLE]", frmOptionsDelete.Instance.Properties.txtTitle.Text).Replace("[CURRENTAUTHOR]", frmOptionsDelete.Instance.Properties.txtAuthor.Text).Replace("[AUTHOR]", frmOptionsDelete.Instance.Properties.txtAuthor.Text).Replace("[CURRENTSUBJECT]", frmOptionsDelete.Instance.Properties.txtSubject.Text).Replace("[SUBJECT]", frmOptionsDelete.Instance.Properties.txtSubject.Text);
 						}
 						if (hasFooterText ==true)
 						{
-							int PageCountFooter = PageCountF(n, reader);
+							int PageCountFooter = CountFooterPages(n, reader);
 							
 							footerText = frmOptionsDelete.Instance.Footer.txtFooter.Text.Replace("[PAGE]", PageCountFooter.ToString()).Replace("[PAGENUM]", PageCountFooter.ToString()).Replace("[DATE]", DateTime.Now.ToShortDateString()).Replace("[CURRENTDATE]", DateTime.Now.ToShortDateString()).Replace("[CURRENTTITLE]", frmOptionsDelete.Instance.Properties.txtTitle.Text).Replace("[TITLE]", frmOptionsDelete.Instance.Properties.txtTitle.Text).Replace("[CURRENTAUTHOR]", frmOptionsDelete.Instance.Properties.txtAuthor.Text).Replace("[AUTHOR]", frmOptionsDelete.Instance.Properties.txtAuthor.Text).Replace("[CURRENTSUBJECT]", frmOptionsDelete.Instance.Properties.txtSubject.Text).Replace("[SUBJECT]", frmOptionsDelete.Instance.Properties.txtSubject.Text);
 						}
@@ -297,11 +296,11 @@ namespace App.Diagnostics
 								
 							}
 							
-							string tmp1 = Path.GetTempFileName();
-							footerimage.Save(tmp1);
+							string tempImageFile = Path.GetTempFileName();
+							footerimage.Save(tempImageFile);
 							footerimage.Dispose();
-							footerImage = iTextSharp.text.Image.GetInstance(tmp1);
-							File.Delete(tmp1);
+							footerImage = iTextSharp.text.Image.GetInstance(tempImageFile);
+							File.Delete(tempImageFile);
 						}
 						
 						
@@ -376,7 +375,6 @@ namespace App.Diagnostics
 								}
 							
 							
-								Success = (Success + 1);
 								includedPageCount =includedPageCount + 1;
 								
 								
@@ -398,7 +396,7 @@ namespace App.Diagnostics
 						reader.Close();
 						
 						
-						WriteOutput(tmp, outputfile,strUserPass,strOwnerPass);
+						WriteOutput(tmp, outputfile,ownerPassword,userPassword);
 						
 					}
 					
@@ -705,7 +703,7 @@ namespace App.Diagnostics
 		/// Counts the kept pages that fall in the header range. The value becomes the [PAGE] total
 		/// in the header text.
 		/// </summary>
-		private static int PageCount(int TotalPages, PdfReader pr)
+		private static int CountHeaderPages(int TotalPages, PdfReader pr)
 		{
 			int pagecount = 0;
 			
@@ -728,9 +726,9 @@ namespace App.Diagnostics
 		
 		
 		/// <summary>
-		/// Same as PageCount, but uses the footer range for the footer text.
+		/// Same as CountHeaderPages, but uses the footer range for the footer text.
 		/// </summary>
-		private static int PageCountF(int TotalPages, PdfReader pr)
+		private static int CountFooterPages(int TotalPages, PdfReader pr)
 		{
 			int pagecount = 0;
 			
@@ -782,11 +780,11 @@ namespace App.Diagnostics
 		/// With no passwords, the temp file is simply moved into place. Otherwise it is re-read and
 		/// written encrypted, and the temp file is deleted afterwards.
 		/// </summary>
-		private static void WriteOutput(string tempfile, string outputfile, string userpass, string ownerpass)
+		private static void WriteOutput(string tempfile, string outputfile, string ownerPassword, string userPassword)
 		{
 			
-			if (userpass == string.Empty) {
-				if (ownerpass == string.Empty) {
+			if (ownerPassword == string.Empty) {
+				if (userPassword == string.Empty) {
 					// File.Move throws if the target exists, so an existing output is deleted
 					// first.
 					if (File.Exists(outputfile))
@@ -806,13 +804,13 @@ namespace App.Diagnostics
 					PdfReader reader = new iTextSharp.text.pdf.PdfReader(input);
 					// Empty strings become null so the encryptor treats each password as absent
 					// rather than as an empty password.
-					if (userpass == string.Empty)
+					if (ownerPassword == string.Empty)
 					{
-						userpass = null;
+						ownerPassword = null;
 					}
-					if (ownerpass == string.Empty)
+					if (userPassword == string.Empty)
 					{
-						ownerpass = null;
+						userPassword = null;
 					}
 					
 					int perms = 0;
@@ -856,7 +854,7 @@ namespace App.Diagnostics
 					
 					// The "true" argument asks for strong encryption. perms is the OR of the
 					// checked permissions, and 0 means none is granted.
-					iTextSharp.text.pdf.PdfEncryptor.Encrypt(reader, output, true, ownerpass , userpass, perms);
+					iTextSharp.text.pdf.PdfEncryptor.Encrypt(reader, output, true, userPassword , ownerPassword, perms);
 					
 				}
 			}
