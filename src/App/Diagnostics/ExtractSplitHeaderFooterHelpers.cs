@@ -164,7 +164,7 @@ namespace App.Diagnostics
                     // TotalHeight places the band in the top margin. Example: on an 842pt page
                     // with a 36pt margin and a 36pt table, the top is at 842 and the table fills
                     // 806 to 842. The return value is not used.
-                    var v = tableHeader.WriteSelectedRows(0, -1, document.LeftMargin, pageSizeHeader.Height - cellHeight + tableHeader.TotalHeight, writer.DirectContent);
+                    tableHeader.WriteSelectedRows(0, -1, document.LeftMargin, pageSizeHeader.Height - cellHeight + tableHeader.TotalHeight, writer.DirectContent);
 
                 }
             }
@@ -288,7 +288,7 @@ namespace App.Diagnostics
                     // The top edge is placed at BottomMargin, so the table fills the band from
                     // BottomMargin down to the page edge. Example: a 36pt margin gives a footer
                     // from y=36 down to 0.
-                    var dd = tableFooter.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
+                    tableFooter.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
 
 
                 }
@@ -437,7 +437,7 @@ namespace App.Diagnostics
 
                     // The table's top is placed at Height - TopMargin + TotalHeight; with a fixed
                     // height equal to TopMargin this is the page's top edge.
-                    var v = tableHeader.WriteSelectedRows(0, -1, document.LeftMargin, pageSizeHeader.Height - cellHeight + tableHeader.TotalHeight, writer.DirectContent);
+                    tableHeader.WriteSelectedRows(0, -1, document.LeftMargin, pageSizeHeader.Height - cellHeight + tableHeader.TotalHeight, writer.DirectContent);
 
                 }
             }
@@ -553,7 +553,7 @@ namespace App.Diagnostics
 
                     // The footer's top edge sits at BottomMargin, so it fills the bottom margin
                     // band.
-                    var dd = tableFooter.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
+                    tableFooter.WriteSelectedRows(0, -1, document.LeftMargin, document.BottomMargin, writer.DirectContent);
 
 
                 }

@@ -33,13 +33,12 @@ namespace App.Diagnostics
 
         public static bool ExtractDocuments()
         {
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            int num = 0;
+            List<string> files = new List<string>();
+            List<string> passwords = new List<string>();
             for (int i = 0; i < frmMain.Instance.dtSplit.Rows.Count; i++)
             {
-                list.Add(frmMain.Instance.dtSplit.Rows[i]["Path"].ToString());
-                list2.Add(frmMain.Instance.dtSplit.Rows[i]["Tag"].ToString());
+                files.Add(frmMain.Instance.dtSplit.Rows[i]["Path"].ToString());
+                passwords.Add(frmMain.Instance.dtSplit.Rows[i]["Tag"].ToString());
             }
             iTextSharp.text.pdf.PdfReader reader = null;
             iTextSharp.text.Document document = null;
@@ -53,7 +52,7 @@ namespace App.Diagnostics
             string title = "";
             try
             {
-                for (int j = 0; j < list.Count; j++)
+                for (int j = 0; j < files.Count; j++)
                 {
                     outputFile = "";
                     path = "";
@@ -66,43 +65,43 @@ namespace App.Diagnostics
                     {
                         // An empty stored password opens the file without one. A
                         // BadPasswordException falls through to the prompt loop below.
-                        if (list2[j] != string.Empty)
+                        if (passwords[j] != string.Empty)
                         {
-                            reader = new iTextSharp.text.pdf.PdfReader(list[j], Encoding.Default.GetBytes(list2[j]));
+                            reader = new iTextSharp.text.pdf.PdfReader(files[j], Encoding.Default.GetBytes(passwords[j]));
                         }
                         else
                         {
-                            reader = new iTextSharp.text.pdf.PdfReader(list[j]);
+                            reader = new iTextSharp.text.pdf.PdfReader(files[j]);
                         }
                     }
                     catch (BadPasswordException)
                     {
-                        bool flag = false;
+                        bool askPassword = false;
                         // The shared default password is tried first, once. After any failure,
-                        // flag forces the dialog on every later attempt until the user gives a
+                        // askPassword forces the dialog on every later attempt until the user gives a
                         // working password or cancels.
                         while (true)
                         {
                             try
                             {
-                                if ((frmMain.Instance.DefaultPassword == "") || flag)
+                                if ((frmMain.Instance.DefaultPassword == "") || askPassword)
                                 {
-                                    frmPassword password = new frmPassword(list[j]);
+                                    frmPassword password = new frmPassword(files[j]);
                                     if (password.ShowDialog() == DialogResult.OK)
                                     {
-                                        reader = new iTextSharp.text.pdf.PdfReader(list[j], Encoding.Default.GetBytes(password.txtPassword.Text));
+                                        reader = new iTextSharp.text.pdf.PdfReader(files[j], Encoding.Default.GetBytes(password.txtPassword.Text));
                                         if (password.chkPassword.Checked)
                                         {
                                             frmMain.Instance.DefaultPassword = password.txtPassword.Text;
                                         }
                                         // The accepted password is stored back for this row so the
                                         // rest of the run does not prompt again.
-                                        list2[j] = password.txtPassword.Text;
+                                        passwords[j] = password.txtPassword.Text;
                                         break;
                                     }
                                     if (password.DialogResult == DialogResult.Cancel)
                                     {
-                                        AppHost.ShowWarning("Unable to open " + list[j]);
+                                        AppHost.ShowWarning("Unable to open " + files[j]);
                                         // Cancel aborts the whole run and returns false. Outputs
                                         // already written for earlier files stay in place.
                                         return false;
@@ -110,15 +109,15 @@ namespace App.Diagnostics
                                 }
                                 else
                                 {
-                                    reader = new iTextSharp.text.pdf.PdfReader(list[j], Encoding.Default.GetBytes(frmMain.Instance.DefaultPassword));
-                                    list2[j] = frmMain.Instance.DefaultPassword;
+                                    reader = new iTextSharp.text.pdf.PdfReader(files[j], Encoding.Default.GetBytes(frmMain.Instance.DefaultPassword));
+                                    passwords[j] = frmMain.Instance.DefaultPassword;
                                     break;
                                 }
                             }
                             catch
                             {
-                                AppHost.ShowWarning("Unable to open " + list[j]);
-                                flag = true;
+                                AppHost.ShowWarning("Unable to open " + files[j]);
+                                askPassword = true;
                             }
                         }
                     }
@@ -133,10 +132,10 @@ namespace App.Diagnostics
                     // checked, the source's Info values are copied.
                     if (!frmOptionsExtract.Instance.Properties.chkProperties.Checked)
                     {
-                        bool flag2 = document.AddAuthor(frmOptionsExtract.Instance.Properties.txtAuthor.Text);
-                        bool flag3 = document.AddKeywords(frmOptionsExtract.Instance.Properties.txtKeywords.Text);
-                        bool flag4 = document.AddSubject(frmOptionsExtract.Instance.Properties.txtSubject.Text);
-                        bool flag5 = document.AddTitle(frmOptionsExtract.Instance.Properties.txtTitle.Text);
+                        document.AddAuthor(frmOptionsExtract.Instance.Properties.txtAuthor.Text);
+                        document.AddKeywords(frmOptionsExtract.Instance.Properties.txtKeywords.Text);
+                        document.AddSubject(frmOptionsExtract.Instance.Properties.txtSubject.Text);
+                        document.AddTitle(frmOptionsExtract.Instance.Properties.txtTitle.Text);
                     }
                     else
                     {
@@ -158,15 +157,15 @@ namespace App.Diagnostics
                         {
                             subject = reader.Info["Subject"];
                         }
-                        bool flag6 = document.AddAuthor(author);
-                        bool flag7 = document.AddSubject(subject);
-                        bool flag8 = document.AddTitle(title);
-                        bool flag9 = document.AddKeywords(keywords);
+                        document.AddAuthor(author);
+                        document.AddSubject(subject);
+                        document.AddTitle(title);
+                        document.AddKeywords(keywords);
                     }
                     string userPassword = "";
                     string ownerPassword = "";
-                    userPassword = frmOptionsExtract.Instance.Properties.txtOwnerPassword.Text;
-                    ownerPassword = frmOptionsExtract.Instance.Properties.txtUserPassword.Text;
+                    ownerPassword = frmOptionsExtract.Instance.Properties.txtOwnerPassword.Text;
+                    userPassword = frmOptionsExtract.Instance.Properties.txtUserPassword.Text;
                     // The stamp flags are recomputed for each file. A header image counts only
                     // when its path is non-empty and the file exists.
                     HasHeaderText = false;
@@ -228,23 +227,23 @@ namespace App.Diagnostics
                         // {{p}} and <<p>> expand to the number of selected pages that also fall in
                         // the header range, not to the current page. For example, if pages 2, 4
                         // and 6 are selected and the header range is 1 to 4, the value is 2.
-                        int num5 = CountHeaderPages(pageCount, reader);
+                        int headerPageCount = CountHeaderPages(pageCount, reader);
                         // Each placeholder works in both the {{x}} and <<x>> forms. Title, author
                         // and subject come from the option fields even when the properties are
                         // copied from the source.
-                        HeaderText = frmOptionsExtract.Instance.Header.txtHeader.Text.Replace("{{p}}", num5.ToString()).Replace("<<p>>", num5.ToString()).Replace("{{d}}", DateTime.Now.ToShortDateString()).Replace("<<d>>", DateTime.Now.ToShortDateString()).Replace("{{t}}", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("<<t>>", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("{{a}}", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("<<a>>", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("{{s}}", frmOptionsExtract.Instance.Properties.txtSubject.Text).Replace("<<s>>", frmOptionsExtract.Instance.Properties.txtSubject.Text);
+                        HeaderText = frmOptionsExtract.Instance.Header.txtHeader.Text.Replace("{{p}}", headerPageCount.ToString()).Replace("<<p>>", headerPageCount.ToString()).Replace("{{d}}", DateTime.Now.ToShortDateString()).Replace("<<d>>", DateTime.Now.ToShortDateString()).Replace("{{t}}", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("<<t>>", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("{{a}}", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("<<a>>", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("{{s}}", frmOptionsExtract.Instance.Properties.txtSubject.Text).Replace("<<s>>", frmOptionsExtract.Instance.Properties.txtSubject.Text);
                     }
                     if (HasFooterText)
                     {
-                        int num6 = CountFooterPages(pageCount, reader);
-                        FooterText = frmOptionsExtract.Instance.Footer.txtFooter.Text.Replace("{{p}}", num6.ToString()).Replace("<<p>>", num6.ToString()).Replace("{{d}}", DateTime.Now.ToShortDateString()).Replace("<<d>>", DateTime.Now.ToShortDateString()).Replace("{{t}}", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("<<t>>", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("{{a}}", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("<<a>>", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("{{s}}", frmOptionsExtract.Instance.Properties.txtSubject.Text).Replace("<<s>>", frmOptionsExtract.Instance.Properties.txtSubject.Text);
+                        int footerPageCount = CountFooterPages(pageCount, reader);
+                        FooterText = frmOptionsExtract.Instance.Footer.txtFooter.Text.Replace("{{p}}", footerPageCount.ToString()).Replace("<<p>>", footerPageCount.ToString()).Replace("{{d}}", DateTime.Now.ToShortDateString()).Replace("<<d>>", DateTime.Now.ToShortDateString()).Replace("{{t}}", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("<<t>>", frmOptionsExtract.Instance.Properties.txtTitle.Text).Replace("{{a}}", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("<<a>>", frmOptionsExtract.Instance.Properties.txtAuthor.Text).Replace("{{s}}", frmOptionsExtract.Instance.Properties.txtSubject.Text).Replace("<<s>>", frmOptionsExtract.Instance.Properties.txtSubject.Text);
                     }
                     if (HasFooterImage)
                     {
-                        System.Drawing.Image image2 = null;
+                        System.Drawing.Image image = null;
                         try
                         {
-                            image2 = ImageLoader.LoadImage(frmOptionsExtract.Instance.Footer.txtFooterImage.Text);
+                            image = ImageLoader.LoadImage(frmOptionsExtract.Instance.Footer.txtFooterImage.Text);
                         }
                         catch
                         {
@@ -255,11 +254,11 @@ namespace App.Diagnostics
                             System.IO.File.Delete(path);
                             return false;
                         }
-                        string str7 = System.IO.Path.GetTempFileName();
-                        image2.Save(str7);
-                        image2.Dispose();
-                        FooterImage = iTextSharp.text.Image.GetInstance(str7);
-                        System.IO.File.Delete(str7);
+                        string fileName = System.IO.Path.GetTempFileName();
+                        image.Save(fileName);
+                        image.Dispose();
+                        FooterImage = iTextSharp.text.Image.GetInstance(fileName);
+                        System.IO.File.Delete(fileName);
                     }
                     // The counters are reset and the page event is attached before any page is
                     // added, so every selected page of this file passes through the event.
@@ -283,7 +282,7 @@ namespace App.Diagnostics
                             // go into the same file.
                             if (outputFile == string.Empty)
                             {
-                                outputFile = ParsePattern(list[j], pageNumber);
+                                outputFile = ParsePattern(files[j], pageNumber);
                                 // Only the first file's output path is kept, and it is the one
                                 // selected in Explorer at the end.
                                 if (firstOutputFile == string.Empty)
@@ -295,8 +294,8 @@ namespace App.Diagnostics
                             // page size only when the next page starts. Using the rotated size
                             // keeps landscape pages landscape.
                             iTextSharp.text.Rectangle pageSize = new iTextSharp.text.Rectangle(reader.GetPageSizeWithRotation(pageNumber).Width, reader.GetPageSizeWithRotation(pageNumber).Height);
-                            bool flag10 = document.SetPageSize(pageSize);
-                            bool flag11 = document.NewPage();
+                            document.SetPageSize(pageSize);
+                            document.NewPage();
                             page = writer.GetImportedPage(reader, pageNumber);
                             int pageRotation = reader.GetPageRotation(pageNumber);
                             // For pages rotated 90 degrees the matrix (0,-1,1,0,0,h) turns the
@@ -321,7 +320,6 @@ namespace App.Diagnostics
                             {
                                 directContent.AddTemplate(page, 1f, 0f, 0f, 1f, 0f, 0f);
                             }
-                            num++;
                             PagesWritten++;
                         }
                     }
@@ -337,7 +335,7 @@ namespace App.Diagnostics
                     }
                     document.Close();
                     reader.Close();
-                    SaveOutput(path, outputFile, userPassword, ownerPassword);
+                    SaveOutput(path, outputFile, ownerPassword, userPassword);
                 }
                 // Originals are deleted only after every file has been written. If deletions fail,
                 // only the last failure message is shown.
@@ -365,7 +363,7 @@ namespace App.Diagnostics
                     Process.Start("Explorer.exe", "/e, /select,\"" + firstOutputFile + "\"");
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 // On any error the open document is closed and the current temp file is removed,
                 // then the exception is rethrown to the caller.
@@ -383,7 +381,7 @@ namespace App.Diagnostics
                     {
                     }
                 }
-                throw exception2;
+                throw exception;
             }
             return true;
         }
@@ -497,16 +495,16 @@ namespace App.Diagnostics
             if (frmOptionsExtract.Instance.ExtractPages.txtPageRanges.Text.Trim() != string.Empty)
             {
                 string[] textArray;
-                int num2;
-                int num3;
+                int first;
+                int last;
                 // The ranges are separated by spaces, and each one has the form "from-to" with
                 // both ends inclusive, as in "1-3 8-10", or is a single page.
                 foreach (string str in frmOptionsExtract.Instance.ExtractPages.txtPageRanges.Text.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     textArray = str.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
-                    num2 = int.Parse(textArray[0]);
-                    num3 = textArray.Length > 1 ? int.Parse(textArray[1]) : num2;
-                    if (((pageNumber >= num2) && (pageNumber <= num3)))
+                    first = int.Parse(textArray[0]);
+                    last = textArray.Length > 1 ? int.Parse(textArray[1]) : first;
+                    if (((pageNumber >= first) && (pageNumber <= last)))
                     {
                         return true;
                     }
@@ -596,7 +594,7 @@ namespace App.Diagnostics
             {
                 using (Stream stream = new FileStream(tempPath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    using (Stream stream2 = new FileStream(outputPath, FileMode.Create, FileAccess.Write, FileShare.None))
+                    using (Stream outputStream = new FileStream(outputPath, FileMode.Create, FileAccess.Write, FileShare.None))
                     {
                         iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(stream);
                         if (ownerPassword == string.Empty)
@@ -611,53 +609,53 @@ namespace App.Diagnostics
                         if (frmOptionsExtract.Instance.Properties.chkAnnotations.Checked)
                         {
                             // 0x20 is the PDF permission bit for adding or changing annotations.
-                            permissions |= 0x20;
+                            permissions |= PdfWriter.ALLOW_MODIFY_ANNOTATIONS;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkAssembly.Checked)
                         {
                             // 0x400 is the PDF permission bit for assembling the document:
                             // inserting, rotating and deleting pages.
-                            permissions |= 0x400;
+                            permissions |= PdfWriter.ALLOW_ASSEMBLY;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkCopy.Checked)
                         {
                             // 0x10 is the PDF permission bit for copying or extracting text and
                             // graphics.
-                            permissions |= 0x10;
+                            permissions |= PdfWriter.ALLOW_COPY;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkFormFill.Checked)
                         {
                             // 0x100 is the PDF permission bit for filling in form fields.
-                            permissions |= 0x100;
+                            permissions |= PdfWriter.ALLOW_FILL_IN;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkHighPrinting.Checked)
                         {
                             // In the PDF permission bits, 0x800 is high-quality printing and 0x4
                             // is printing. High quality is combined with 0x4 because it has no
                             // effect without the print bit.
-                            permissions |= 0x804;
+                            permissions |= PdfWriter.ALLOW_PRINTING;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkLowPrinting.Checked)
                         {
                             // 0x4 is the PDF permission bit for printing, at low quality unless
                             // 0x800 is also set.
-                            permissions |= 4;
+                            permissions |= PdfWriter.ALLOW_DEGRADED_PRINTING;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkModifyContents.Checked)
                         {
                             // 0x8 is the PDF permission bit for modifying contents.
-                            permissions |= 8;
+                            permissions |= PdfWriter.ALLOW_MODIFY_CONTENTS;
                         }
                         if (frmOptionsExtract.Instance.Properties.chkScreenReaders.Checked)
                         {
                             // 0x200 is the PDF permission bit for extracting content for
                             // accessibility tools.
-                            permissions |= 0x200;
+                            permissions |= PdfWriter.ALLOW_SCREENREADERS;
                         }
                         // The temp PDF is read and written encrypted to the output path, with
                         // strong (128-bit) encryption. A null password here means that password is
                         // not set.
-                        iTextSharp.text.pdf.PdfEncryptor.Encrypt(reader, stream2, true, userPassword, ownerPassword, permissions);
+                        iTextSharp.text.pdf.PdfEncryptor.Encrypt(reader, outputStream, true, userPassword, ownerPassword, permissions);
                     }
                 }
                 // The temp file is removed only after both streams are closed, because
