@@ -77,10 +77,10 @@ namespace PdfMergeSplitTool
 						switch(oCur.Name)
 					{
 						case "btnOk":
-							AcceptButton = (IButtonControl) (Button) oCur;
+							AcceptButton = (Button) oCur;
 							break;
 						case "btnCancel":
-							CancelButton = (IButtonControl) (Button) oCur;
+							CancelButton = (Button) oCur;
 							break;
 					}
 				}

@@ -74,19 +74,19 @@ namespace PdfMergeSplitTool {
 				for (int i = 0; i < args.Length; i++) {
 					if (opt == 1 || opt == -1) {
 						if (File.Exists(args[i])) {
-							bool r = false;
+							bool isImage = false;
 							try {
 								// Any file not ending in .pdf must load as an image; otherwise it
 								// is reported and skipped instead of being added.
 								if (!args[i].ToLower().EndsWith(".pdf")) {
 									ImageLoader.LoadBitmap(args[i]).Dispose();
-									r = true;
+									isImage = true;
 								}
 							} catch {
 								AppHost.ShowErrorMessage("Cannot load document");
 								continue;
 							}
-							AddFile(args[i], r);
+							AddFile(args[i], isImage);
 						} else if (Directory.Exists(args[i])) {
 							AddFolder(args[i]);
 						}
@@ -179,7 +179,7 @@ namespace PdfMergeSplitTool {
 
 		void aboutToolStripMenuItem_Click(object sender, EventArgs e) {
 			frmAbout f = new frmAbout();
-			DialogResult r = f.ShowDialog();
+			f.ShowDialog();
 		}
 
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -194,17 +194,17 @@ namespace PdfMergeSplitTool {
 				try {
 					Cursor = Cursors.WaitCursor;
 					for (int i = 0; i < openFile.FileNames.Length; i++) {
-						bool r = false;
+						bool isImage = false;
 						try {
 							if (!openFile.FileNames[i].ToLower().EndsWith(".pdf")) {
 								ImageLoader.LoadBitmap(openFile.FileNames[i]).Dispose();
-								r = true;
+								isImage = true;
 							}
 						} catch {
 							AppHost.ShowErrorMessage("Cannot load document");
 							continue;
 						}
-						AddFile(openFile.FileNames[i], r);
+						AddFile(openFile.FileNames[i], isImage);
 					}
 				} finally {
 					Cursor = null;
@@ -222,10 +222,10 @@ namespace PdfMergeSplitTool {
 			ndr["Id"] = (dtDocs.Rows.Count + 1).ToString();
 			FileInfo info = new FileInfo(filepath);
 			// Integer division truncates, so files under 1024 bytes show as "0 KB".
-			long byt = info.Length / 1024;
+			long sizeKB = info.Length / 1024;
 			ndr["Name"] = info.Name;
 			ndr["Path"] = filepath;
-			ndr["SizeKB"] = byt.ToString() + " KB";
+			ndr["SizeKB"] = sizeKB.ToString() + " KB";
 			ndr["LastModified"] = info.LastWriteTime.ToString();
 			GetTitleAndNumberOfPagesResult result = null;
 			if (!isimage) {
@@ -261,11 +261,11 @@ namespace PdfMergeSplitTool {
 		/// </summary>
 		public void AddFileSplit(string filepath) {
 			FileInfo info = new FileInfo(filepath);
-			long byt = info.Length / 1024;
+			long sizeKB = info.Length / 1024;
 			DataRow ndr = dtSplit.NewRow();
 			ndr["Name"] = info.Name;
 			ndr["Path"] = filepath;
-			ndr["SizeKB"] = byt.ToString() + " KB";
+			ndr["SizeKB"] = sizeKB.ToString() + " KB";
 			ndr["LastModified"] = info.LastWriteTime.ToString();
 			GetTitleAndNumberOfPagesResult result = null;
 			result = GetTitleAndNumberOfPages(filepath, ref ndr);
@@ -322,12 +322,12 @@ namespace PdfMergeSplitTool {
 				try {
 					reader = new iTextSharp.text.pdf.PdfReader(path);
 				} catch (iTextSharp.text.pdf.BadPasswordException) {
-					bool cont = false;
+					bool askPassword = false;
 					while (true) {
 						try {
 							// A dialog result other than OK or Cancel neither breaks nor returns,
 							// so the loop shows the prompt again.
-							if (this.DefaultPassword == "" || cont) {
+							if (this.DefaultPassword == "" || askPassword) {
 								frmPassword frm = new frmPassword(path);
 								DialogResult r = frm.ShowDialog();
 								if (r == DialogResult.OK) {
@@ -355,7 +355,7 @@ namespace PdfMergeSplitTool {
 							}
 						} catch (iTextSharp.text.pdf.BadPasswordException) {
 							AppHost.ShowWarningMessage("Document does not load as you did not enter a valid password for: " + path);
-							cont = true;
+							askPassword = true;
 						}
 					}
 				}
@@ -393,7 +393,7 @@ namespace PdfMergeSplitTool {
 				dgDocs.SelectedCells[0].Selected = false;
 			}
 			dgDocs.CurrentCell = null;
-			List<int> bests = new List<int>();
+			List<int> movedIndexes = new List<int>();
 			for (int i = 0; i < selectedIndexes.Count; i++) {
 				if (selectedIndexes[i] != 0) {
                     // A row is moved up only when the row above it is not also selected; this
@@ -401,16 +401,16 @@ namespace PdfMergeSplitTool {
                     // processed in ascending order so earlier moves do not shift later ones.
                     if (selectedRows.IndexOf(dtDocs.Rows[selectedIndexes[i] - 1]) < 0) {
 						MoveRowTo(dtDocs, selectedIndexes[i], selectedIndexes[i] - 1);
-						bests.Add(selectedIndexes[i] - 1);
+						movedIndexes.Add(selectedIndexes[i] - 1);
 					}
 				}
 			}
-			for (int i = 0; i < bests.Count; i++) {
-				dgDocs.Rows[bests[i]].Cells[column].Selected = true;
+			for (int i = 0; i < movedIndexes.Count; i++) {
+				dgDocs.Rows[movedIndexes[i]].Cells[column].Selected = true;
 			}
 			SetupRowId();
 			dgDocs.Select();
-			bool fok = dgDocs.Focus();
+			dgDocs.Focus();
 		}
 
 		/// <summary>
@@ -453,23 +453,23 @@ namespace PdfMergeSplitTool {
 			for (int i = 0; i < selectedIndexes.Count; i++) {
 				selectedRows.Add(dtDocs.Rows[selectedIndexes[i]]);
 			}
-			List<int> bests = new List<int>();
+			List<int> movedIndexes = new List<int>();
 			// Processed from the bottom up, the mirror of moving up, so each move leaves the rows
 			// still to be moved where they were.
 			for (int i = selectedIndexes.Count - 1; i >= 0; i--) {
 				if (selectedIndexes[i] != dgDocs.Rows.Count - 1) {
 					if (selectedRows.IndexOf(dtDocs.Rows[selectedIndexes[i] + 1]) < 0) {
 						MoveRowTo(dtDocs, selectedIndexes[i], selectedIndexes[i] + 1);
-						bests.Add(selectedIndexes[i] + 1);
+						movedIndexes.Add(selectedIndexes[i] + 1);
 					}
 				}
 			}
-			for (int i = 0; i < bests.Count; i++) {
-				dgDocs.Rows[bests[i]].Cells[column].Selected = true;
+			for (int i = 0; i < movedIndexes.Count; i++) {
+				dgDocs.Rows[movedIndexes[i]].Cells[column].Selected = true;
 			}
 			SetupRowId();
 			dgDocs.Select();
-			bool fok = dgDocs.Focus();
+			dgDocs.Focus();
 		}
 
 		private void btnFileMoveToTop_Click(object sender, EventArgs e) {
@@ -501,7 +501,7 @@ namespace PdfMergeSplitTool {
 			}
 			SetupRowId();
 			dgDocs.Select();
-			bool fok = dgDocs.Focus();
+			dgDocs.Focus();
 		}
 
 		private void btnFileMoveToBottom_Click(object sender, EventArgs e) {
@@ -521,13 +521,12 @@ namespace PdfMergeSplitTool {
 				selectedRows.Add(dtDocs.Rows[selectedIndexes[i]]);
 			}
 			int count = 0;
-			int i1;
 			// Walks from the last selected row upward, placing each one count rows above the end.
 			// count grows even when a row is already last, so the rows already at the bottom keep
 			// their slot.
-			for (i1 = selectedIndexes.Count - 1; i1 >= 0; i1--) {
-				if (selectedIndexes[i1] != dtDocs.Rows.Count - 1) {
-					MoveRowTo(dtDocs, selectedIndexes[i1], dtDocs.Rows.Count - 1 - count);
+			for (int i = selectedIndexes.Count - 1; i >= 0; i--) {
+				if (selectedIndexes[i] != dtDocs.Rows.Count - 1) {
+					MoveRowTo(dtDocs, selectedIndexes[i], dtDocs.Rows.Count - 1 - count);
 				}
 				count++;
 			}
@@ -607,7 +606,7 @@ namespace PdfMergeSplitTool {
 					dgDocs.Invalidate();
 				} else {
 					frmImageOptions f = new frmImageOptions((PageRange)dtDocs.Rows[0]["PageRanges"], dtDocs.Rows[0]["Title"].ToString());
-					DialogResult result = f.ShowDialog();
+					f.ShowDialog();
 				}
 			} else {
 				PageRange range = (PageRange)dtDocs.Rows[dgDocs.SelectedCells[0].RowIndex]["PageRanges"];
@@ -619,7 +618,7 @@ namespace PdfMergeSplitTool {
 					dgDocs.Invalidate();
 				} else {
 					frmImageOptions f = new frmImageOptions((PageRange)dtDocs.Rows[dgDocs.SelectedCells[0].RowIndex]["PageRanges"], dtDocs.Rows[dgDocs.SelectedCells[0].RowIndex]["Title"].ToString());
-					DialogResult result = f.ShowDialog();
+					f.ShowDialog();
 				}
 			}
 		}
@@ -652,7 +651,7 @@ namespace PdfMergeSplitTool {
 				return;
 			}
 			frmOptions f = new frmOptions();
-			DialogResult result = f.ShowDialog();
+			f.ShowDialog();
 
 		}
 
@@ -685,7 +684,7 @@ namespace PdfMergeSplitTool {
 			if (dgDocs.SelectedCells.Count == 0) {
 				return;
 			}
-			Process process = Process.Start(dgDocs.Rows[dgDocs.SelectedCells[0].RowIndex].Cells["dgDocsPath"].Value.ToString());
+			Process.Start(dgDocs.Rows[dgDocs.SelectedCells[0].RowIndex].Cells["dgDocsPath"].Value.ToString());
 		}
 
 		private void ctxDocProperties_Click(object sender, EventArgs e) {
@@ -740,11 +739,11 @@ namespace PdfMergeSplitTool {
 			if (e.Data.GetDataPresent(DataFormats.FileDrop, false) == true) {
 				string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
 				for (int i = 0; i < files.Length; i++) {
-					bool r = false;
+					bool isImage = false;
 					try {
 						if (!files[i].ToLower().EndsWith(".pdf")) {
 							ImageLoader.LoadBitmap(files[i]).Dispose();
-							r = true;
+							isImage = true;
 						}
 					} catch {
 						AppHost.ShowErrorMessage("Cannot load document: " + files[i]);
@@ -752,7 +751,7 @@ namespace PdfMergeSplitTool {
 					}
 					try {
 						Cursor = Cursors.WaitCursor;
-						AddFile(files[i], r);
+						AddFile(files[i], isImage);
 					} finally {
 						Cursor = null;
 					}
@@ -901,7 +900,7 @@ namespace PdfMergeSplitTool {
 				return;
 			}
 			frmOptionsSplit f = new frmOptionsSplit();
-			DialogResult result = f.ShowDialog();
+			f.ShowDialog();
 		}
 
 		private void btnDeleteSettings_Click(object sender, EventArgs e) {
@@ -910,7 +909,7 @@ namespace PdfMergeSplitTool {
 				return;
 			}
 			frmOptionsDelete f = new frmOptionsDelete();
-			DialogResult result = f.ShowDialog();
+			f.ShowDialog();
 		}
 
 		private void btnExtractPagesSettings_Click(object sender, EventArgs e) {
@@ -919,7 +918,7 @@ namespace PdfMergeSplitTool {
 				return;
 			}
 			frmOptionsExtract f = new frmOptionsExtract();
-			DialogResult result = f.ShowDialog();
+			f.ShowDialog();
 		}
 
 		private void btnSplitFileRemoveAll_Click(object sender, EventArgs e) {
@@ -947,7 +946,7 @@ namespace PdfMergeSplitTool {
 		}
 
 		private void homePage_Click(object sender, EventArgs e) {
-			Process process = Process.Start(AppHost.WebsiteUrl);
+			Process.Start(AppHost.WebsiteUrl);
 		}
 
 		private void showLicense_Click(object sender, EventArgs e) {
@@ -974,7 +973,7 @@ namespace PdfMergeSplitTool {
 		}
 
 		private void documentationToolStripMenuItem_Click(object sender, EventArgs e) {
-			Process process = Process.Start(Application.StartupPath + @"\OpenOutputFile.exe");
+			Process.Start(Application.StartupPath + @"\OpenOutputFile.exe");
 		}
 
 		private void btnFileRemoveAll_Click(object sender, EventArgs e) {
@@ -987,7 +986,7 @@ namespace PdfMergeSplitTool {
 			if (dgSplit.SelectedCells.Count == 0) {
 				return;
 			}
-			Process process = Process.Start(dgSplit.Rows[dgSplit.SelectedCells[0].RowIndex].Cells[this.dgSplitPath.Index].Value.ToString());
+			Process.Start(dgSplit.Rows[dgSplit.SelectedCells[0].RowIndex].Cells[this.dgSplitPath.Index].Value.ToString());
 		}
 
 		void Initialize() {
@@ -1014,12 +1013,12 @@ namespace PdfMergeSplitTool {
 			if (dtSplit.Columns.Count == 0) {
 				dtSplit.Columns.Add("Name");
 				dtSplit.Columns.Add("Path");
-				DataColumn type2 = dtSplit.Columns.Add("Type");
-				DataColumn LastModified2 = dtSplit.Columns.Add("LastModified");
-				DataColumn SizeKB2 = dtSplit.Columns.Add("SizeKB");
+				dtSplit.Columns.Add("Type");
+				dtSplit.Columns.Add("LastModified");
+				dtSplit.Columns.Add("SizeKB");
 				dtSplit.Columns.Add("Title");
-				DataColumn Pages2 = dtSplit.Columns.Add("Pages");
-				DataColumn Path2 = dtSplit.Columns.Add("Options");
+				dtSplit.Columns.Add("Pages");
+				dtSplit.Columns.Add("Options");
 				dtSplit.Columns.Add("Tag");
 			}
 			dgSplit.AutoGenerateColumns = false;
@@ -1065,7 +1064,7 @@ namespace PdfMergeSplitTool {
 			SetUserLanguage(tag);
 			for (int i = 0; i < mnuLanguage.DropDownItems.Count; i++) {
 				ToolStripMenuItem LangMenu = (ToolStripMenuItem)mnuLanguage.DropDownItems[i];
-				if ((((object)LangMenu) == ((object)mnu))) {
+				if (LangMenu == mnu) {
 					LangMenu.Checked = true;
 				} else {
 					LangMenu.Checked = false;
@@ -1098,16 +1097,16 @@ namespace PdfMergeSplitTool {
 				control.Dispose();
 			}
 
-			bool b1 = timer1.Enabled;
-			bool b2 = timer2.Enabled;
-			bool b3 = timer3.Enabled;
+			bool timer1Enabled = timer1.Enabled;
+			bool timer2Enabled = timer2.Enabled;
+			bool timer3Enabled = timer3.Enabled;
 
 			components.Dispose();
 			InitializeComponent();
 
-			timer1.Enabled = b1;
-			timer2.Enabled = b2;
-			timer3.Enabled = b3;
+			timer1.Enabled = timer1Enabled;
+			timer2.Enabled = timer2Enabled;
+			timer3.Enabled = timer3Enabled;
 
 			// Initialize rebinds the grids to the existing tables; because the tables already have
 			// columns they are not defined again, so loaded rows survive the rebuild.
@@ -1159,7 +1158,7 @@ namespace PdfMergeSplitTool {
 
 		/// <summary>
 		/// Accepts a comma-separated list where every entry must be a "from-to" pair; a lone number
-		/// such as "5" fails because res[1] throws and the catch returns false. Example: "1-3,7-9"
+		/// such as "5" fails because bounds[1] throws and the catch returns false. Example: "1-3,7-9"
 		/// on a 10-page document is valid, "0-2" and "5-3" are not. A blank or whitespace-only
 		/// string counts as valid and means no restriction.
 		/// </summary>
@@ -1168,18 +1167,18 @@ namespace PdfMergeSplitTool {
 				return true;
 			}
 			try {
-				string[] sumas = range.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+				string[] ranges = range.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
 
-				for (int i = 0; i < sumas.Length; i++) {
-					string[] res = sumas[i].Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
-					int p1 = int.Parse(res[0]);
-					int p2 = int.Parse(res[1]);
+				for (int i = 0; i < ranges.Length; i++) {
+					string[] bounds = ranges[i].Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+					int firstPage = int.Parse(bounds[0]);
+					int lastPage = int.Parse(bounds[1]);
 					// Only the start page is checked against the document length; the end page is
 					// checked just for being positive and not below the start.
-					if (p1 <= 0 || p1 > number_of_pages) {
+					if (firstPage <= 0 || firstPage > number_of_pages) {
 						return false;
 					}
-					if (p2 <= 0 || p2 < p1) {
+					if (lastPage <= 0 || lastPage < firstPage) {
 						return false;
 					}
 				}
@@ -1247,7 +1246,7 @@ namespace PdfMergeSplitTool {
 		}
 
 		private void websiteToolStripMenuItem_Click(object sender, EventArgs e) {
-			Process process = Process.Start("http://www.product-site.example/");
+			Process.Start("http://www.product-site.example/");
 		}
 
 		private void upgradeToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -1255,7 +1254,7 @@ namespace PdfMergeSplitTool {
 		}
 
 		private void moreProductsToolStripMenuItem_Click(object sender, EventArgs e) {
-			Process process = Process.Start("http://www.product-site.example/products.html");
+			Process.Start("http://www.product-site.example/products.html");
 		}
 
 		private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e) {
