@@ -318,18 +318,18 @@ namespace PdfMergeSplitTool
                             // Otherwise the stored one is used directly.
                             if (frmMain.Instance.DefaultPassword == "" || badpassword)
                             {
-                                var pwd = new frmPassword(this.mPath);
-                                DialogResult r = pwd.ShowDialog();
+                                var frm = new frmPassword(this.mPath);
+                                DialogResult r = frm.ShowDialog();
 
                                 if (r == DialogResult.OK)
                                 {
-                                    reader = new PdfReader(this.mPath, System.Text.Encoding.Default.GetBytes(pwd.txtPassword.Text));
-                                    if (pwd.chkPassword.Checked)
+                                    reader = new PdfReader(this.mPath, System.Text.Encoding.Default.GetBytes(frm.txtPassword.Text));
+                                    if (frm.chkPassword.Checked)
                                     {
-                                        frmMain.Instance.DefaultPassword = pwd.txtPassword.Text;
+                                        frmMain.Instance.DefaultPassword = frm.txtPassword.Text;
                                     }
                                     // Password keeps the typed text that opened the file.
-                                    Password = pwd.txtPassword.Text;
+                                    Password = frm.txtPassword.Text;
 
                                     break; //out of do-while
                                 }

@@ -9,7 +9,7 @@ namespace PdfMergeSplitTool {
 	/// </summary>
 	public class frmImageOptions : CustomForm
 	{
-		private PageRange p1;
+		private PageRange mRange;
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.GroupBox grpImageInfo;
 		private System.Windows.Forms.TextBox txtImageFile;
@@ -53,9 +53,9 @@ namespace PdfMergeSplitTool {
 			//
 			InitializeComponent();
 			
-			// p1 is changed only in OKFormClick. Cancelling leaves the stored settings as they
+			// mRange is changed only in OKFormClick. Cancelling leaves the stored settings as they
 			// were.
-			p1 = pagerange;
+			mRange = pagerange;
 
 			txtImageFile.Text = filepath;
 		}
@@ -71,30 +71,30 @@ namespace PdfMergeSplitTool {
 		private void OKFormClick (object sender, System.EventArgs e)
 		{
 			// SelectedIndex is stored as it is, so it is -1 when nothing is selected.
-			p1.VertiAlignValue = cmbVerti.SelectedIndex;
-			p1.VertiAlign = chkVertiAlign.Checked;
+			mRange.VertiAlignValue = cmbVerti.SelectedIndex;
+			mRange.VertiAlign = chkVertiAlign.Checked;
 
-			p1.ScaledWidth = (int)numUpDownScaledWidth.Value;
-			p1.ScaledSize = rdbSizeScaled.Checked;
+			mRange.ScaledWidth = (int)numUpDownScaledWidth.Value;
+			mRange.ScaledSize = rdbSizeScaled.Checked;
 
-			p1.ScaledPercetnageValue = (int)numUpDownScaledPerWidth.Value;
-			p1.ScaledPercentage = rdbScaledPer.Checked;
-			p1.ScaledHeight = (int)numUpDownScaledHeight.Value;
+			mRange.ScaledPercetnageValue = (int)numUpDownScaledPerWidth.Value;
+			mRange.ScaledPercentage = rdbScaledPer.Checked;
+			mRange.ScaledHeight = (int)numUpDownScaledHeight.Value;
 
-			p1.HorizAlignValue = cmbHoriz.SelectedIndex;
-			p1.HorizAlign = chkHorizAlign.Checked;
+			mRange.HorizAlignValue = cmbHoriz.SelectedIndex;
+			mRange.HorizAlign = chkHorizAlign.Checked;
 
-			p1.AbsolutePosition = rdbAbsolutePos.Checked;
-			p1.AbsX = (int)numUpDownAbsX.Value;
-			p1.AbsY = (int)numUpDownAbsY.Value;
+			mRange.AbsolutePosition = rdbAbsolutePos.Checked;
+			mRange.AbsX = (int)numUpDownAbsX.Value;
+			mRange.AbsY = (int)numUpDownAbsY.Value;
 
-			p1.ScaleToFit = chkScaleToFit.Checked;
+			mRange.ScaleToFit = chkScaleToFit.Checked;
 			DialogResult = DialogResult.OK;
 		}
 		
 
 		/// <summary>
-		/// Fills the controls from p1, where -1 in ScaledWidth, ScaledPercetnageValue or AbsX means
+		/// Fills the controls from mRange, where -1 in ScaledWidth, ScaledPercetnageValue or AbsX means
 		/// no value has been stored yet.
 		/// </summary>
 		private void FormLoad (object sender, System.EventArgs e)
@@ -128,24 +128,24 @@ namespace PdfMergeSplitTool {
 
 			// Each Checked assignment fires ChkBoxSizeCheckChanged, which clears the other size
 			// boxes. Because these run in order, a later box that is set wins over an earlier one.
-			if (p1.ScaleToFit)
+			if (mRange.ScaleToFit)
 			{
 				chkScaleToFit.Checked = true;
 			}
 
 			int maxWidth;
 			int maxHeight;
-			int defW;
-			int defH;
+			int heightAtMaxWidth;
+			int widthAtMaxHeight;
 			// With no stored size, the default fits the image inside 550 x 600 and keeps its
-			// aspect ratio. defW is the height when the width is 550, and defH is the width when
-			// the height is 600.
-			if (p1.ScaledWidth == -1)
+			// aspect ratio. heightAtMaxWidth is the height when the width is 550, and
+			// widthAtMaxHeight is the width when the height is 600.
+			if (mRange.ScaledWidth == -1)
 			{
 				maxWidth = 550;
 				maxHeight = 600;
-				defW = maxWidth * bmp.Height / bmp.Width;
-				defH = maxHeight * bmp.Width / bmp.Height;
+				heightAtMaxWidth = maxWidth * bmp.Height / bmp.Width;
+				widthAtMaxHeight = maxHeight * bmp.Width / bmp.Height;
 			
 				if ((bmp.Height <= maxHeight) && (bmp.Width <= maxWidth))
 				{
@@ -154,66 +154,66 @@ namespace PdfMergeSplitTool {
 				}
 				else
 				{
-					// For example, a 1100 x 600 image gives defH = 1100, which is over 550, so the
-					// size becomes 550 x 300. A 400 x 1200 image gives defH = 200, so the size
-					// becomes 200 x 600.
-					if (defH > maxWidth)
+					// For example, a 1100 x 600 image gives widthAtMaxHeight = 1100, which is over
+					// 550, so the size becomes 550 x 300. A 400 x 1200 image gives
+					// widthAtMaxHeight = 200, so the size becomes 200 x 600.
+					if (widthAtMaxHeight > maxWidth)
 					{
 						numUpDownScaledWidth.Value = maxWidth;
-						numUpDownScaledHeight.Value = defW;
+						numUpDownScaledHeight.Value = heightAtMaxWidth;
 					}
 					else
 					{
-						numUpDownScaledWidth.Value = defH;
+						numUpDownScaledWidth.Value = widthAtMaxHeight;
 						numUpDownScaledHeight.Value = maxHeight;
 					}
 				}
 			}
 			else
 			{
-				numUpDownScaledWidth.Value = p1.ScaledWidth;
-				numUpDownScaledHeight.Value = p1.ScaledHeight;
+				numUpDownScaledWidth.Value = mRange.ScaledWidth;
+				numUpDownScaledHeight.Value = mRange.ScaledHeight;
 			}
 
-			if (p1.ScaledPercetnageValue == -1)
+			if (mRange.ScaledPercetnageValue == -1)
 			{
 				numUpDownScaledPerWidth.Value = 100;
 			}
 			else
 			{
-				numUpDownScaledPerWidth.Value = p1.ScaledPercetnageValue;
+				numUpDownScaledPerWidth.Value = mRange.ScaledPercetnageValue;
 			}
 
-			if (p1.ScaledSize)
+			if (mRange.ScaledSize)
 			{
 				rdbSizeScaled.Checked = true;
 			}
 
-			if (p1.ScaledPercentage)
+			if (mRange.ScaledPercentage)
 			{
 				rdbScaledPer.Checked = true;
 			}
 
 			// AbsX alone decides whether a position is stored. X and Y are both reset together to
 			// 0.
-			if (p1.AbsX == -1)
+			if (mRange.AbsX == -1)
 			{
 				numUpDownAbsX.Value = 0;
 				numUpDownAbsY.Value = 0;
 			}
 			else
 			{
-				numUpDownAbsX.Value = p1.AbsX;
-				numUpDownAbsY.Value = p1.AbsY;
+				numUpDownAbsX.Value = mRange.AbsX;
+				numUpDownAbsY.Value = mRange.AbsY;
 			}
 
-			cmbHoriz.SelectedIndex = p1.HorizAlignValue;
-			cmbVerti.SelectedIndex = p1.VertiAlignValue;
+			cmbHoriz.SelectedIndex = mRange.HorizAlignValue;
+			cmbVerti.SelectedIndex = mRange.VertiAlignValue;
 			// Set before the alignment box, so that a stored absolute position clears it and
 			// the one-of rule does not check the alignment again.
-			rdbAbsolutePos.Checked = p1.AbsolutePosition;
-			chkHorizAlign.Checked = p1.HorizAlign;
-			chkVertiAlign.Checked = p1.VertiAlign;
+			rdbAbsolutePos.Checked = mRange.AbsolutePosition;
+			chkHorizAlign.Checked = mRange.HorizAlign;
+			chkVertiAlign.Checked = mRange.VertiAlign;
 		}
 		
 
