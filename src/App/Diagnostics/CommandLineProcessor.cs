@@ -95,7 +95,7 @@ namespace App.Diagnostics
 					{
 						if (AppHost.MergeMode)
 						{
-							bool bNoCheck = false;
+							bool isImage = false;
 
 							try
 							{
@@ -107,7 +107,7 @@ namespace App.Diagnostics
 									ImageLoader.LoadImage(AppHost.Arguments[c]);
 									// The image has already loaded here, and AddFile gets true
 									// when that test has been done.
-									bNoCheck = true;
+									isImage = true;
 								}
 							}
 							catch
@@ -116,7 +116,7 @@ namespace App.Diagnostics
 								continue;
 							}
 
-							frmMain.Instance.AddFile(AppHost.Arguments[c], bNoCheck);
+							frmMain.Instance.AddFile(AppHost.Arguments[c], isImage);
 						}
 						else
 						{
@@ -691,7 +691,7 @@ namespace App.Diagnostics
 		{
 			if (AppHost.MergeMode)
 			{
-				bool merged = PdfMergeJob.MergePdfs();
+				PdfMergeJob.MergePdfs();
 				return;
 			}
 			if (AppHost.SplitMode)
@@ -706,7 +706,7 @@ namespace App.Diagnostics
 			}
 			if (AppHost.ExtractMode)
 			{
-				bool extracted = PdfOperations.ExtractDocuments();
+				PdfOperations.ExtractDocuments();
 				return;
 			}
 		}
