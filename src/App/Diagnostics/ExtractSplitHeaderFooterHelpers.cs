@@ -57,107 +57,107 @@ namespace App.Diagnostics
                     // Example: a 595pt wide page with a 36pt left margin gives 595 - 72 = 523.
                     tableHeader.TotalWidth = pageSizeHeader.Width - (2 * document.LeftMargin);
 
-                    PdfPCell HeaderRow00 = null;
-                    PdfPCell HeaderRow01 = null;
+                    PdfPCell cellText = null;
+                    PdfPCell cellImage = null;
 
                     if (PdfOperations.HasHeaderText)
                     {
                         // Only the two spellings {pdfpage} and {PdfPage} are replaced; any other
                         // casing is left as typed. The text is drawn in 8pt Courier.
-                        HeaderRow00 = new PdfPCell(new Phrase(PdfOperations.HeaderText.Replace("{pdfpage}", PdfOperations.HeaderStampCount.ToString()).Replace("{PdfPage}", PdfOperations.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
-                        HeaderRow00.Border = 0;
+                        cellText = new PdfPCell(new Phrase(PdfOperations.HeaderText.Replace("{pdfpage}", PdfOperations.HeaderStampCount.ToString()).Replace("{PdfPage}", PdfOperations.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
+                        cellText.Border = 0;
 
 
-                        HeaderRow00.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
+                        cellText.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                         // Right is tested in a separate if, not as part of the else chain, so it
                         // overrides Center or Left if more than one box is checked.
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkTextPositionCenter.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkTextPositionLeft.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkTextPositionRight.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
 
-                        HeaderRow00.FixedHeight = cellHeight;
+                        cellText.FixedHeight = cellHeight;
                     }
 
                     if (PdfOperations.HasHeaderImage)
                     {
                         // The true argument makes iTextSharp scale the image to fit the cell, so a
                         // large picture shrinks to the margin height.
-                        HeaderRow01 = new PdfPCell(PdfOperations.HeaderImage, true);
+                        cellImage = new PdfPCell(PdfOperations.HeaderImage, true);
 
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkImagePositionCenter.Checked)
                         {
-                            HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkImagePositionLeft.Checked)
                         {
-                            HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkImagePositionRight.Checked)
                         {
-                            HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
-                        HeaderRow01.FixedHeight = cellHeight;
-                        HeaderRow01.Border = 0;
+                        cellImage.FixedHeight = cellHeight;
+                        cellImage.Border = 0;
                     }
 
 
                     // With two columns, the text position picks which column the text sits in. A
                     // centred image is then aligned towards the text, so the two sit together.
-                    if (HeaderRow00 != null && HeaderRow01 != null)
+                    if (cellText != null && cellImage != null)
                     {
                         // Text left: the text goes in the first column and a centred image is
                         // aligned left in the second column, right beside the text.
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkTextPositionLeft.Checked)
                         {
-                            tableHeader.AddCell(HeaderRow00);
+                            tableHeader.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkImagePositionCenter.Checked)
                             {
-                                HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
 
-                            tableHeader.AddCell(HeaderRow01);
+                            tableHeader.AddCell(cellImage);
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkTextPositionRight.Checked)
                         {
                             // Text right: the image goes in the first column and is pushed right
                             // towards the text, which goes in the second column.
-                            tableHeader.AddCell(HeaderRow01);
+                            tableHeader.AddCell(cellImage);
                             if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkImagePositionCenter.Checked)
                             {
-                                HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                             }
-                            tableHeader.AddCell(HeaderRow00);
+                            tableHeader.AddCell(cellText);
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkTextPositionCenter.Checked)
                         {
                             // Text centre: the text is aligned right in the first column and the
                             // image left in the second, so both meet at the middle of the page.
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-                            tableHeader.AddCell(HeaderRow00);
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            tableHeader.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsExtract.Instance.Header.chkImagePositionCenter.Checked)
                             {
-                                HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
-                            tableHeader.AddCell(HeaderRow01);
+                            tableHeader.AddCell(cellImage);
                         }
 
                     }
-                    else if (HeaderRow01 != null)
+                    else if (cellImage != null)
                     {
-                        tableHeader.AddCell(HeaderRow01);
+                        tableHeader.AddCell(cellImage);
                     }
-                    else if (HeaderRow00 != null)
+                    else if (cellText != null)
                     {
-                        tableHeader.AddCell(HeaderRow00);
+                        tableHeader.AddCell(cellText);
                     }
 
                     // WriteSelectedRows takes the y of the table's top edge. Height - TopMargin +
@@ -184,8 +184,8 @@ namespace App.Diagnostics
                     float cellHeightFooter = document.BottomMargin;
                     Rectangle pageSizeFooter = document.PageSize;
 
-                    PdfPCell FooterRow00 = null;
-                    PdfPCell FooterRow01 = null;
+                    PdfPCell cellText = null;
+                    PdfPCell cellImage = null;
                     PdfPTable tableFooter = null;
 
                     if (PdfOperations.HasFooterText && PdfOperations.HasFooterImage)
@@ -202,86 +202,86 @@ namespace App.Diagnostics
                     // is decided only by the AddCell calls below.
                     if (PdfOperations.HasFooterImage)
                     {
-                        FooterRow01 = new PdfPCell(PdfOperations.FooterImage, true);
+                        cellImage = new PdfPCell(PdfOperations.FooterImage, true);
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkImagePositionCenter.Checked)
                         {
-                            FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkImagePositionLeft.Checked)
                         {
-                            FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkImagePositionRight.Checked)
                         {
-                            FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
-                        FooterRow01.FixedHeight = cellHeightFooter;
-                        FooterRow01.Border = 0;
+                        cellImage.FixedHeight = cellHeightFooter;
+                        cellImage.Border = 0;
                     }
 
                     if (PdfOperations.HasFooterText)
                     {
-                        FooterRow00 = new PdfPCell(new Phrase(PdfOperations.FooterText.Replace("{pdfpage}", PdfOperations.FooterStampCount.ToString()).Replace("{PdfPage}", PdfOperations.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
-                        FooterRow00.Border = 0;
-                        FooterRow00.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
+                        cellText = new PdfPCell(new Phrase(PdfOperations.FooterText.Replace("{pdfpage}", PdfOperations.FooterStampCount.ToString()).Replace("{PdfPage}", PdfOperations.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
+                        cellText.Border = 0;
+                        cellText.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
 
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkTextPositionCenter.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkTextPositionLeft.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkTextPositionRight.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
 
-                        FooterRow00.FixedHeight = cellHeightFooter;
+                        cellText.FixedHeight = cellHeightFooter;
                     }
 
                     // The column and alignment rules match the header: the text position picks the
                     // column, and a centred image is aligned towards the text.
-                    if (FooterRow00 != null && FooterRow01 != null)
+                    if (cellText != null && cellImage != null)
                     {
                         if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkTextPositionLeft.Checked)
                         {
-                            tableFooter.AddCell(FooterRow00);
+                            tableFooter.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkImagePositionCenter.Checked)
                             {
-                                FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
-                            tableFooter.AddCell(FooterRow01);
+                            tableFooter.AddCell(cellImage);
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkTextPositionRight.Checked)
                         {
-                            tableFooter.AddCell(FooterRow01);
+                            tableFooter.AddCell(cellImage);
                             if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkImagePositionCenter.Checked)
                             {
-                                FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                             }
-                            tableFooter.AddCell(FooterRow00);
+                            tableFooter.AddCell(cellText);
                         }
                         else if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkTextPositionCenter.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-                            tableFooter.AddCell(FooterRow00);
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            tableFooter.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsExtract.Instance.Footer.chkImagePositionCenter.Checked)
                             {
-                                FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
-                            tableFooter.AddCell(FooterRow01);
+                            tableFooter.AddCell(cellImage);
                         }
 
                     }
-                    else if (FooterRow01 != null)
+                    else if (cellImage != null)
                     {
-                        tableFooter.AddCell(FooterRow01);
+                        tableFooter.AddCell(cellImage);
                     }
-                    else if (FooterRow00 != null)
+                    else if (cellText != null)
                     {
-                        tableFooter.AddCell(FooterRow00);
+                        tableFooter.AddCell(cellText);
                     }
 
 
@@ -341,98 +341,98 @@ namespace App.Diagnostics
                     // The width subtracts the left margin twice and ignores the right margin.
                     tableHeader.TotalWidth = pageSizeHeader.Width - (2 * document.LeftMargin);
 
-                    PdfPCell HeaderRow00 = null;
-                    PdfPCell HeaderRow01 = null;
+                    PdfPCell cellText = null;
+                    PdfPCell cellImage = null;
 
                     if (SplitCommand.HasHeaderText)
                     {
                         // Only {pdfpage} and {PdfPage} are replaced with the header stamp count.
-                        HeaderRow00 = new PdfPCell(new Phrase(SplitCommand.HeaderText.Replace("{pdfpage}", SplitCommand.HeaderStampCount.ToString()).Replace("{PdfPage}", SplitCommand.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
-                        HeaderRow00.Border = 0;
+                        cellText = new PdfPCell(new Phrase(SplitCommand.HeaderText.Replace("{pdfpage}", SplitCommand.HeaderStampCount.ToString()).Replace("{PdfPage}", SplitCommand.HeaderStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
+                        cellText.Border = 0;
 
 
-                        HeaderRow00.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
+                        cellText.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkTextPositionCenter.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkTextPositionLeft.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         // Because this is a separate if, a checked Right box overrides Center or
                         // Left.
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkTextPositionRight.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
 
-                        HeaderRow00.FixedHeight = cellHeight;
+                        cellText.FixedHeight = cellHeight;
                     }
 
                     if (SplitCommand.HasHeaderImage)
                     {
-                        HeaderRow01 = new PdfPCell(SplitCommand.HeaderImage, true);
+                        cellImage = new PdfPCell(SplitCommand.HeaderImage, true);
 
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkImagePositionCenter.Checked)
                         {
-                            HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkImagePositionLeft.Checked)
                         {
-                            HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkImagePositionRight.Checked)
                         {
-                            HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
-                        HeaderRow01.FixedHeight = cellHeight;
-                        HeaderRow01.Border = 0;
+                        cellImage.FixedHeight = cellHeight;
+                        cellImage.Border = 0;
                     }
 
 
                     // Two-column ordering: the text position picks the text's column, and a
                     // centred image is aligned towards the text.
-                    if (HeaderRow00 != null && HeaderRow01 != null)
+                    if (cellText != null && cellImage != null)
                     {
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkTextPositionLeft.Checked)
                         {
-                            tableHeader.AddCell(HeaderRow00);
+                            tableHeader.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkImagePositionCenter.Checked)
                             {
-                                HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
 
-                            tableHeader.AddCell(HeaderRow01);
+                            tableHeader.AddCell(cellImage);
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkTextPositionRight.Checked)
                         {
-                            tableHeader.AddCell(HeaderRow01);
+                            tableHeader.AddCell(cellImage);
                             if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkImagePositionCenter.Checked)
                             {
-                                HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                             }
-                            tableHeader.AddCell(HeaderRow00);
+                            tableHeader.AddCell(cellText);
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkTextPositionCenter.Checked)
                         {
-                            HeaderRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-                            tableHeader.AddCell(HeaderRow00);
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            tableHeader.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsSplit.Instance.Header.chkImagePositionCenter.Checked)
                             {
-                                HeaderRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
-                            tableHeader.AddCell(HeaderRow01);
+                            tableHeader.AddCell(cellImage);
                         }
 
                     }
-                    else if (HeaderRow01 != null)
+                    else if (cellImage != null)
                     {
-                        tableHeader.AddCell(HeaderRow01);
+                        tableHeader.AddCell(cellImage);
                     }
-                    else if (HeaderRow00 != null)
+                    else if (cellText != null)
                     {
-                        tableHeader.AddCell(HeaderRow00);
+                        tableHeader.AddCell(cellText);
                     }
 
                     // The table's top is placed at Height - TopMargin + TotalHeight; with a fixed
@@ -452,8 +452,8 @@ namespace App.Diagnostics
                     float cellHeightFooter = document.BottomMargin;
                     Rectangle pageSizeFooter = document.PageSize;
 
-                    PdfPCell FooterRow00 = null;
-                    PdfPCell FooterRow01 = null;
+                    PdfPCell cellText = null;
+                    PdfPCell cellImage = null;
                     PdfPTable tableFooter = null;
 
                     if (SplitCommand.HasFooterText && SplitCommand.HasFooterImage)
@@ -468,86 +468,86 @@ namespace App.Diagnostics
 
                     if (SplitCommand.HasFooterImage)
                     {
-                        FooterRow01 = new PdfPCell(SplitCommand.FooterImage, true);
+                        cellImage = new PdfPCell(SplitCommand.FooterImage, true);
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkImagePositionCenter.Checked)
                         {
-                            FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkImagePositionLeft.Checked)
                         {
-                            FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkImagePositionRight.Checked)
                         {
-                            FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
-                        FooterRow01.FixedHeight = cellHeightFooter;
-                        FooterRow01.Border = 0;
+                        cellImage.FixedHeight = cellHeightFooter;
+                        cellImage.Border = 0;
                     }
 
                     if (SplitCommand.HasFooterText)
                     {
                         // The footer text uses the footer counter, so its page number can differ
                         // from the header's.
-                        FooterRow00 = new PdfPCell(new Phrase(SplitCommand.FooterText.Replace("{pdfpage}", SplitCommand.FooterStampCount.ToString()).Replace("{PdfPage}", SplitCommand.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
-                        FooterRow00.Border = 0;
-                        FooterRow00.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
+                        cellText = new PdfPCell(new Phrase(SplitCommand.FooterText.Replace("{pdfpage}", SplitCommand.FooterStampCount.ToString()).Replace("{PdfPage}", SplitCommand.FooterStampCount.ToString()), new iTextSharp.text.Font(Font.COURIER, 8)));
+                        cellText.Border = 0;
+                        cellText.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
 
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkTextPositionCenter.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkTextPositionLeft.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                         }
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkTextPositionRight.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         }
 
-                        FooterRow00.FixedHeight = cellHeightFooter;
+                        cellText.FixedHeight = cellHeightFooter;
                     }
 
-                    if (FooterRow00 != null && FooterRow01 != null)
+                    if (cellText != null && cellImage != null)
                     {
                         if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkTextPositionLeft.Checked)
                         {
-                            tableFooter.AddCell(FooterRow00);
+                            tableFooter.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkImagePositionCenter.Checked)
                             {
-                                FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
-                            tableFooter.AddCell(FooterRow01);
+                            tableFooter.AddCell(cellImage);
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkTextPositionRight.Checked)
                         {
-                            tableFooter.AddCell(FooterRow01);
+                            tableFooter.AddCell(cellImage);
                             if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkImagePositionCenter.Checked)
                             {
-                                FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                             }
-                            tableFooter.AddCell(FooterRow00);
+                            tableFooter.AddCell(cellText);
                         }
                         else if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkTextPositionCenter.Checked)
                         {
-                            FooterRow00.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-                            tableFooter.AddCell(FooterRow00);
+                            cellText.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
+                            tableFooter.AddCell(cellText);
                             if (PdfMergeSplitTool.frmOptionsSplit.Instance.Footer.chkImagePositionCenter.Checked)
                             {
-                                FooterRow01.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
+                                cellImage.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
                             }
-                            tableFooter.AddCell(FooterRow01);
+                            tableFooter.AddCell(cellImage);
                         }
 
                     }
-                    else if (FooterRow01 != null)
+                    else if (cellImage != null)
                     {
-                        tableFooter.AddCell(FooterRow01);
+                        tableFooter.AddCell(cellImage);
                     }
-                    else if (FooterRow00 != null)
+                    else if (cellText != null)
                     {
-                        tableFooter.AddCell(FooterRow00);
+                        tableFooter.AddCell(cellText);
                     }
 
 
