@@ -316,15 +316,15 @@ namespace App.Diagnostics
                         // All bookmark entries for a file point at pageOffset + 1. That is the
                         // merged page number its first included page will get. Example: after 12
                         // written pages the entry targets page 13.
-                        outlines.Add(SetDictionary_Entry(pageOffset + 1, externalTitles[fileIndex]));
+                        outlines.Add(CreateBookmarkEntry(pageOffset + 1, externalTitles[fileIndex]));
                     }
                     if (frmOptions.Instance.Bookmarks.chkFilenames.Checked)
                     {
-                        outlines.Add(SetDictionary_Entry(pageOffset + 1, Path.GetFileName(sourceFiles[fileIndex])));
+                        outlines.Add(CreateBookmarkEntry(pageOffset + 1, Path.GetFileName(sourceFiles[fileIndex])));
                     }
                     if (frmOptions.Instance.Bookmarks.chkFilePaths.Checked)
                     {
-                        outlines.Add(SetDictionary_Entry(pageOffset + 1, sourceFiles[fileIndex]));
+                        outlines.Add(CreateBookmarkEntry(pageOffset + 1, sourceFiles[fileIndex]));
                     }
                     if (frmOptions.Instance.Bookmarks.chkTitles.Checked)
                     {
@@ -337,24 +337,24 @@ namespace App.Diagnostics
                         {
                             docTitle = "";
                         }
-                        outlines.Add(SetDictionary_Entry(pageOffset + 1, docTitle));
+                        outlines.Add(CreateBookmarkEntry(pageOffset + 1, docTitle));
                     }
                     if (frmOptions.Instance.Bookmarks.chkAddExisting.Checked)
                     {
-                        IList<System.util.INullValueDictionary<string, object>> bookmark = new List<System.util.INullValueDictionary<string, object>>();
+                        IList<System.util.INullValueDictionary<string, object>> bookmarks = new List<System.util.INullValueDictionary<string, object>>();
                         if (pdfReader != null)
                         {
-                            bookmark = SimpleBookmark.GetBookmark(pdfReader);
+                            bookmarks = SimpleBookmark.GetBookmark(pdfReader);
                         }
-                        if (bookmark != null)
+                        if (bookmarks != null)
                         {
                             // Existing bookmarks are shifted by the number of pages already
                             // written from earlier files. This keeps them pointing at the right
                             // merged page.
-                            SimpleBookmark.ShiftPageNumbers(bookmark, pageOffset, null);
-                            for (int k = 0; k < bookmark.Count; k++)
+                            SimpleBookmark.ShiftPageNumbers(bookmarks, pageOffset, null);
+                            for (int k = 0; k < bookmarks.Count; k++)
                             {
-                                outlines.Add(bookmark[k]);
+                                outlines.Add(bookmarks[k]);
                             }
                         }
                     }
@@ -410,7 +410,7 @@ namespace App.Diagnostics
                                 {
                                     directContent.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, pdfReader.GetPageSizeWithRotation(pageNumber).Height);
                                 }
-                                else if (rotation == 0x10e)
+                                else if (rotation == 270)
                                 {
                                     directContent.AddTemplate(page, 0f, 1f, -1f, 0f, pdfReader.GetPageSizeWithRotation(pageNumber).Width, 0f);
                                 }
@@ -848,7 +848,7 @@ namespace App.Diagnostics
         /// <summary>
         /// The entry has the shape SimpleBookmark uses: a GoTo to the given 1-based page.
         /// </summary>
-        private static System.util.INullValueDictionary<string, object> SetDictionary_Entry(int pageNumber, string title)
+        private static System.util.INullValueDictionary<string, object> CreateBookmarkEntry(int pageNumber, string title)
         {
             System.util.INullValueDictionary<string, object> dictionary = new System.util.NullValueDictionary<string, object> {
                 { 
