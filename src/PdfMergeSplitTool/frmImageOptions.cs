@@ -111,7 +111,7 @@ namespace PdfMergeSplitTool {
 			{
 				// If the image cannot be loaded, show a message and cancel. The return is needed
 				// because everything below reads bmp.
-				AppHost.RemoteBox(StringTable.ReadString(20423));
+				AppHost.ShowInformationMessage(StringTable.ReadString(20423));
 				DialogResult = DialogResult.Cancel;
 				return;
 			}

@@ -91,7 +91,7 @@ namespace App.Diagnostics
 			return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 		}
 
-		public static void RemoteBox(string text)
+		public static void ShowInformationMessage(string text)
 		{
 			MessageBox.Show(text, ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}

@@ -51,11 +51,11 @@ namespace App.Diagnostics
 			Version current = typeof(UpdateHelper).Assembly.GetName().Version;
 			if (latest > current)
 			{
-				AppHost.RemoteBox("A newer version (" + latest + ") is available at " + AppHost.WebsiteUrl);
+				AppHost.ShowInformationMessage("A newer version (" + latest + ") is available at " + AppHost.WebsiteUrl);
 				return true;
 			}
 			if (!quiet)
-				AppHost.RemoteBox("You have the newest version (" + current + ").");
+				AppHost.ShowInformationMessage("You have the newest version (" + current + ").");
 			return false;
 		}
 	}
