@@ -485,8 +485,8 @@ namespace App.Diagnostics
                 {
                     // Every-n selection counts from the From page. For example, From 3, To 10,
                     // Every 2 selects pages 3, 5, 7 and 9.
-                    int num = (int)frmOptionsExtract.Instance.ExtractPages.nudEveryFrom.Value;
-                    if (((pageNumber - num) % frmOptionsExtract.Instance.ExtractPages.nudEvery.Value) == 0M)
+                    int everyFrom = (int)frmOptionsExtract.Instance.ExtractPages.nudEveryFrom.Value;
+                    if (((pageNumber - everyFrom) % frmOptionsExtract.Instance.ExtractPages.nudEvery.Value) == 0M)
                     {
                         return true;
                     }

@@ -642,7 +642,7 @@ namespace App.Diagnostics
 							// Every=2 and To=9, pages 3, 5, 7 and 9 are removed.
 							int startingpoint = (int) frmOptionsDelete.Instance.DeleteExtractPages.nudEveryFrom.Value;
 							
-							if (((decimal) (pagenum - startingpoint) % frmOptionsDelete.Instance.DeleteExtractPages.nudEvery.Value) == 0)
+							if (((pagenum - startingpoint) % frmOptionsDelete.Instance.DeleteExtractPages.nudEvery.Value) == 0)
 							{
 								return false;
 							}
